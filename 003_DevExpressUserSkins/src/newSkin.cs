@@ -1,0 +1,25 @@
+namespace DevExpress.UserSkins
+{
+	public class newSkin{
+		public newSkin()
+		{
+		}
+		public string[] SkinInfo1
+		{
+			get
+			{
+				// A new array each read, so caller edits never persist.
+				string[] Skin = new string[2] { "My DevExpress DL", "my devexpress dl."};
+				return Skin;
+			}
+		}
+		public string[] SkinInfo2
+		{
+			get
+			{
+				string[] Skin = new string[2] { "My DevExpress PW", "my devexpress pw."};
+				return Skin;
+			}
+		}			
+	}
+}
