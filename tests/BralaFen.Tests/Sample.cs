@@ -3,6 +3,10 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using Xunit;
+
+// Loads share one unzip folder and the forms share the designer's statics: run one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace BralaFen.Tests
 {

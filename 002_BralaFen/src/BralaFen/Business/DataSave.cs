@@ -33,7 +33,7 @@ namespace BralaFen.Business
             SaveMyFile(Path.Combine(path, "DesignerData.json"), myReportDesignerData);
 
             // The package is written next to the folder, named after it with a .cxrp extension.
-            ZipHelper.CompressionFile(path, path + ".cxrp", "ZIP_PASSWORD_PLACEHOLDER");
+            ZipHelper.CompressionFile(path, path + ".cxrp");
 
             // The working folder is deleted, leaving only the package.
             if (Directory.Exists(path))

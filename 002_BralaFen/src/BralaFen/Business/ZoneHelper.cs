@@ -113,8 +113,8 @@ namespace BralaFen.Business
         /// <param name="NewZone"></param>
         public void AddParentZone(Zone zone, Zone NewZone)
         {
-            // A new parent takes the zone's place. The zone itself is replaced by a clone placed
-            // under the new parent, so any code holding the old instance keeps a detached object.
+            // A new parent takes the zone's place and the zone itself moves under it, so the sheet
+            // rows that hold the zone stay part of the tree.
             Zone parentZone = zone.GetParentZone();
             if (parentZone != null)
             {
@@ -129,7 +129,7 @@ namespace BralaFen.Business
                 // old zone is then removed by reference, not by index.
                 myParentZone.ChildRow.Insert(index, NewZone);
 
-                Zone newChild = zone.Clone();
+                Zone newChild = zone;
                 newChild.SetParentZone(NewZone);
                 newChild.StartSpace = NewZone.StartSpace + "     ";
 
@@ -141,7 +141,7 @@ namespace BralaFen.Business
                 // A top-level zone gets no parent and keeps the indent it already has.
                 int index = myReportDesignerData.Zones.FindIndex(p => p.ID == zone.ID);
                 myReportDesignerData.Zones.Insert(index, NewZone);
-                Zone newChild = zone.Clone();
+                Zone newChild = zone;
                 newChild.SetParentZone(NewZone);
                 newChild.StartSpace = NewZone.StartSpace + "     ";
 

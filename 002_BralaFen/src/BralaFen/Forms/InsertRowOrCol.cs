@@ -1,11 +1,26 @@
+using System;
 using System.Windows.Forms;
 
 namespace BralaFen.Forms
 {
-    // SKELETON: to be filled (issue 7).
+    /// <summary>
+    /// 插入多行多列：在焦点行之后插入的行数、焦点列之后插入的列数，0 为不插入
+    /// </summary>
     public partial class InsertRowOrCol : Form
     {
         public int SetRowNum { get; private set; }
         public int SetColNum { get; private set; }
+
+        public InsertRowOrCol()
+        {
+            InitializeComponent();
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            SetRowNum = (int)numRow.Value;
+            SetColNum = (int)numCol.Value;
+            DialogResult = DialogResult.OK;
+        }
     }
 }

@@ -1,12 +1,37 @@
+using System;
 using System.Windows.Forms;
 
 namespace unvell.ReoGrid.PropertyPages
 {
-    // SKELETON: to be filled (issue 8).
+    /// <summary>
+    /// 设置单元格格式: the format pages for the selected cells of a grid.
+    /// </summary>
     public partial class PropertyForm : Form
     {
+        private ReoGridControl grid;
+
         public PropertyForm(ReoGridControl grid)
         {
+            InitializeComponent();
+            this.grid = grid;
+            foreach (IPropertyPage page in tabControl.TabPages)
+            {
+                page.Grid = grid;
+                page.SetupUILanguage();
+                page.LoadPage();
+                page.Done += btnOK_Click;
+            }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            // Each page acts on the selection; a page left unchanged gives no action.
+            foreach (IPropertyPage page in tabControl.TabPages)
+            {
+                var action = page.CreateUpdateAction();
+                if (action != null) grid.DoAction(action);
+            }
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

@@ -1,0 +1,118 @@
+using BralaFen.Views;
+using JaltaDex;
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using unvell.ReoGrid;
+
+namespace BralaFen.Tests
+{
+    /// <summary>
+    /// The designer window opened on a Sample as RunDesigner opens it (App paths, new MainForm, Prepare),
+    /// shown without blocking. Clicks go through the grid's own mouse handling; dialogs are answered by a timer.
+    /// </summary>
+    public sealed class Designer : IDisposable
+    {
+        const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly bool ownsSample;
+
+        public Sample Sample { get; }
+        public MainForm Form { get; }
+        public DesignerForm View { get; }
+        public ReportDesignerData Data { get; }
+        public ReoGridControl Top { get; }
+        public ReoGridControl Main { get; }
+        public ReoGridControl Foot { get; }
+
+        /// <summary>Opens a fresh copy of the sample.</summary>
+        public Designer() : this(new Sample(), true) { }
+
+        /// <summary>Opens the report of an existing Sample again (e.g. after a save); the Sample stays the caller's.</summary>
+        public Designer(Sample sample) : this(sample, false) { }
+
+        Designer(Sample sample, bool ownsSample)
+        {
+            Sample = sample;
+            this.ownsSample = ownsSample;
+            App.BasePath = sample.Parameters.BasePath;
+            App.BaseZyPath = sample.Parameters.BaseZyPath;
+            App.ReportDataPath = sample.Parameters.ReportDataPath;
+            App.RationVersion = sample.Parameters.RationVersion;
+            Form = new MainForm(sample.Report, sample.Parameters, null);
+            Form.Prepare();
+            Top = MainForm.ReogridList[0];
+            Main = MainForm.ReogridList[1];
+            Foot = MainForm.ReogridList[2];
+            View = (DesignerForm)typeof(MainForm).GetField("designerForm", Hidden).GetValue(Form);
+            Data = (ReportDesignerData)typeof(MainForm).GetField("myReportDesignerData", Hidden).GetValue(Form);
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>Presses and releases a mouse button over a cell, as the user does (a right click opens the grid's menu).</summary>
+        public void Click(ReoGridControl grid, int row, int col, MouseButtons button = MouseButtons.Left)
+        {
+            var bounds = (Rectangle)Call(grid, "GetCellBounds", new RangePosition(row, col, 1, 1));
+            var e = new MouseEventArgs(button, 1, bounds.X + 2, bounds.Y + 2, 0);
+            Call(grid, "OnMouseDown", e);
+            Call(grid, "OnMouseUp", e);
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks the item of the grids' context menu with this text.</summary>
+        public void Menu(string text)
+        {
+            var menu = Main.ContextMenuStrip;
+            menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == text).PerformClick();
+            menu.Close();
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks the item of the window's tool strip with this text.</summary>
+        public void Tool(string text)
+        {
+            Form.Controls.OfType<ToolStrip>().First().Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Arms a timer that waits for the next modal form of type T (a MessageBox is a Form), lets the test set it, and
+        /// closes it with the result. Call before the click that opens it.
+        /// </summary>
+        public void Answer<T>(Action<T> set, DialogResult result = DialogResult.OK) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null) return;
+                timer.Dispose();
+                set?.Invoke(dialog);
+                dialog.DialogResult = result;
+            };
+            timer.Start();
+        }
+
+        /// <summary>Clicks 保存 and returns the .frx written beside the report.</summary>
+        public XDocument Save()
+        {
+            Tool("保存");
+            return XDocument.Load(Sample.PathOf("sample.frx"));
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+            if (ownsSample) Sample.Dispose();
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, Hidden).Invoke(target, args);
+        }
+    }
+}
