@@ -104,11 +104,6 @@ namespace unvell.ReoGrid
             return (short)(IsMergedCell ? PositionAsRange.Cols : 1);
         }
 
-        public short GetRowspan()
-        {
-            return (short)(IsMergedCell ? PositionAsRange.Rows : 1);
-        }
-
         /// <summary>True when the cell holds nothing that needs saving or keeps the sheet extent.</summary>
         internal bool IsBlank
         {

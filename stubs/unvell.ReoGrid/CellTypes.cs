@@ -20,8 +20,6 @@ namespace unvell.ReoGrid.CellTypes
 
         public Control DropdownControl { get; set; }
 
-        public bool IsDropdown { get { return popup != null && popup.Visible; } }
-
         /// <summary>Shows DropdownControl under the cell of the given control.</summary>
         public void PushDown()
         {

@@ -55,6 +55,7 @@ namespace unvell.ReoGrid
         public bool ShowScrollEndSpacing { get; set; }
         public object Script { get; set; }
 
+        /// <summary>The project turns View_EnterKeyTabStop off; Enter here only starts or ends editing, so nothing is kept.</summary>
         public void SetSettings(WorkbookSettings setting, bool value) { }
 
         /// <summary>Runs an action on the current sheet.</summary>

@@ -14,8 +14,8 @@ namespace unvell.ReoGrid
     /// </summary>
     public class Worksheet
     {
-        public const ushort DefaultRowHeight = 20;
-        public const ushort DefaultColumnWidth = 70;
+        internal const ushort DefaultRowHeight = 20;
+        internal const ushort DefaultColumnWidth = 70;
         internal const int DefaultRowCount = 20;
         internal const int DefaultColumnCount = 10;
 
@@ -23,11 +23,10 @@ namespace unvell.ReoGrid
         private readonly List<RowHeader> rowHeaders = new List<RowHeader>();
         private readonly List<ColumnHeader> colHeaders = new List<ColumnHeader>();
         internal readonly List<RangePosition> merges = new List<RangePosition>();
-        private readonly Dictionary<WorksheetSettings, bool> settings = new Dictionary<WorksheetSettings, bool>();
         private CellPosition focusPos;
         private RangePosition selectionRange = new RangePosition(0, 0, 1, 1);
 
-        public Worksheet()
+        internal Worksheet()
         {
             Cells = new CellCollection(this);
             ColumnHeaders = new ColumnHeaderCollection(colHeaders);
@@ -106,13 +105,8 @@ namespace unvell.ReoGrid
 
         public int RowHeaderWidth { get; set; }
 
-        public void SetSettings(WorksheetSettings setting, bool value) { settings[setting] = value; }
-
-        public bool HasSettings(WorksheetSettings setting)
-        {
-            bool v;
-            return settings.TryGetValue(setting, out v) && v;
-        }
+        /// <summary>The project turns the auto-grow settings off; this sheet never grows while editing, so nothing is kept.</summary>
+        public void SetSettings(WorksheetSettings setting, bool value) { }
         #endregion
 
         #region Cells and data
@@ -608,12 +602,11 @@ namespace unvell.ReoGrid
             Style = new ReferenceRangeStyle(this);
         }
 
-        public Worksheet Worksheet { get; private set; }
-        public RangePosition Position { get; private set; }
+        internal Worksheet Worksheet { get; private set; }
+        internal RangePosition Position { get; private set; }
         public ReferenceRangeStyle Style { get; private set; }
 
         public void Merge() { Worksheet.MergeRange(Position); }
-        public void Unmerge() { Worksheet.UnmergeRange(Position); }
     }
 
     /// <summary>Style setters that apply to every cell of a range.</summary>
