@@ -5,5 +5,5 @@ cd "$(dirname "$0")"
 bash example/data/setup.sh
 dotnet build BralaFen.sln
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-LANG=C.UTF-8 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+LANG=C.UTF-8 xvfb-run -a -s "-screen 0 1280x900x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/BralaFen.Tests/bin/Debug/net48/BralaFen.Tests.dll

@@ -62,6 +62,18 @@ namespace BralaFen.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Drags the left button from one cell to another, selecting the range between them.</summary>
+        public void Drag(ReoGridControl grid, int row, int col, int toRow, int toCol)
+        {
+            var from = (Rectangle)Call(grid, "GetCellBounds", new RangePosition(row, col, 1, 1));
+            var to = (Rectangle)Call(grid, "GetCellBounds", new RangePosition(toRow, toCol, 1, 1));
+            Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X + 2, from.Y + 2, 0));
+            var e = new MouseEventArgs(MouseButtons.Left, 0, to.X + 2, to.Y + 2, 0);
+            Call(grid, "OnMouseMove", e);
+            Call(grid, "OnMouseUp", e);
+            Application.DoEvents();
+        }
+
         /// <summary>Clicks the item of the grids' context menu with this text.</summary>
         public void Menu(string text)
         {

@@ -36,27 +36,41 @@ namespace BralaFen.Tests
         }
 
         [Fact]
-        public void PageTopToggleAddsAndRemovesItsRowAndFlag()
+        public void PageHeaderToggleAddsAndRemovesItsRowAndFlag()
         {
             using (var d = new Designer())
             {
-                bool had = d.Data.HavePageTop;
-                int rows = PageTopRows(d.Top);
+                bool had = d.Data.HavePageHeader;
+                int rows = LabelledRows(d.Main, "页头");
+                d.Click(d.Top, 0, 1);   // the toggle must act on the main grid's rows even when the page top was clicked last
 
-                d.Tool("页眉");
-                Assert.Equal(!had, d.Data.HavePageTop);
-                Assert.Equal(had ? rows - 1 : rows + 1, PageTopRows(d.Top));
+                d.Tool("页头");
+                Assert.Equal(!had, d.Data.HavePageHeader);
+                Assert.Equal(had ? rows - 1 : rows + 1, LabelledRows(d.Main, "页头"));
+                AssertZoneRowsFollowGrid(d);
 
-                d.Tool("页眉");
-                Assert.Equal(had, d.Data.HavePageTop);
-                Assert.Equal(rows, PageTopRows(d.Top));
+                d.Tool("页头");
+                Assert.Equal(had, d.Data.HavePageHeader);
+                Assert.Equal(rows, LabelledRows(d.Main, "页头"));
+                AssertZoneRowsFollowGrid(d);
             }
         }
 
-        static int PageTopRows(ReoGridControl grid)
+        static int LabelledRows(ReoGridControl grid, string label)
         {
             var sheet = grid.CurrentWorksheet;
-            return Enumerable.Range(0, sheet.RowCount).Count(r => (sheet.GetCellData(r, 0) ?? "").ToString() == "页眉");
+            return Enumerable.Range(0, sheet.RowCount).Count(r => (sheet.GetCellData(r, 0) ?? "").ToString() == label);
+        }
+
+        static void AssertZoneRowsFollowGrid(Designer d)
+        {
+            var sheet = d.Main.CurrentWorksheet;
+            Assert.Equal(sheet.RowCount, d.Data.ZoneRows.Count);
+            for (int r = 0; r < sheet.RowCount; r++)
+            {
+                Assert.Same(sheet.Cells[r, 0].Tag, d.Data.ZoneRows[r]);
+                Assert.Equal(r, d.Data.ZoneRows[r].ID);
+            }
         }
     }
 }

@@ -72,6 +72,7 @@ namespace BralaFen
             btn标题.Checked = myReportDesignerData.HaveTitle;
             btn页眉.Checked = myReportDesignerData.HavePageTop;
             Text = "报表设计器 - " + Path.GetFileName(designFilename);
+            UpdateMenuAndToolStrips();
         }
 
         /// <summary>
@@ -127,6 +128,8 @@ namespace BralaFen
         {
             var data = myReportDesignerData;
             bool isAdd = ((ToolStripButton)sender).Checked;
+            //页头、页统、表统改的是表内数据，设计面板按当前面板重排行列表，先选中表内数据
+            if (sender == btn页头 || sender == btn页统 || sender == btn表统) ReogridList[1].Select();
             if (sender == btn页头) { data.HavePageHeader = isAdd; designerForm.SetPageHeaderRow(isAdd); }
             else if (sender == btn页统) { data.HavePageCount = isAdd; designerForm.SetPageCountRow(isAdd); }
             else if (sender == btn表统) { data.HaveTableCount = isAdd; designerForm.SetTableCountRow(isAdd); }

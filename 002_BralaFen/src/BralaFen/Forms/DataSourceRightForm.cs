@@ -30,6 +30,7 @@ namespace BralaFen.Forms
         /// </summary>
         public void ActiveCell(ZoneRow zoneRow, CellMouseEventArgs e, bool isBind)
         {
+            DataSourceRightForm_Load(this, EventArgs.Empty);
             cellPosition = e.CellPosition;
             // Only a zone's main row in the main sheet can be bound; top and foot sheets pass null.
             _zoneRow = zoneRow?.ZoneType == ZoneType.MainRow ? zoneRow : null;
@@ -69,7 +70,8 @@ namespace BralaFen.Forms
 
         private void DataSourceRightForm_Load(object sender, EventArgs e)
         {
-            tvSource.Nodes.Clear();
+            // Also called from ActiveCell, since a row can be clicked before this tab is first shown.
+            if (tvSource.Nodes.Count > 0) return;
             AddNodes(tvSource.Nodes, myReportDesignerData.ViewDataSources);
             tvSource.ExpandAll();
         }

@@ -431,7 +431,7 @@ namespace BralaFen.Views
             sheet.RowsHeightChanged += new EventHandler<unvell.ReoGrid.Events.RowsHeightChangedEventArgs>(MainWorkSheet_RowsHeightChanged);
 
             sheet.CellMouseDown += new EventHandler<unvell.ReoGrid.Events.CellMouseEventArgs>(Sheet_CellMouseDown);
-            sheet.CellMouseEnter += new EventHandler<unvell.ReoGrid.Events.CellMouseEventArgs>(Sheet_CellMouseUp);
+            sheet.CellMouseUp += new EventHandler<unvell.ReoGrid.Events.CellMouseEventArgs>(Sheet_CellMouseUp);
 
             sheet.ColumnsWidthChanged += new EventHandler<unvell.ReoGrid.Events.ColumnsWidthChangedEventArgs>(WorkSheet_ColumnsWidthChanged);
             //第一列宽是动态变化的
@@ -1118,10 +1118,10 @@ namespace BralaFen.Views
                         if (StartRow != row)
                             StartRow = range.PositionAsRange.StartPos.Row;
                     }
-                    if (row == 0)//为零是等于选中的单元格行数
+                    if (StartRow == row)//插在合并区首行前，合并区下移未包含新行
                         EndRow = range.PositionAsRange.Rows + 1;
-                    else//不等于零时
-                        EndRow = range.PositionAsRange.Rows + 1;
+                    else//插在合并区中间，合并区已包含新行
+                        EndRow = range.PositionAsRange.Rows;
                     var mergeRange = new RangePosition(StartRow, 0, EndRow, 1);
                     sheet.Ranges[mergeRange].Merge();
                 }

@@ -7,7 +7,7 @@ namespace unvell.ReoGrid.PropertyPages
     /// <summary>
     /// 对齐: horizontal and vertical alignment.
     /// </summary>
-    internal class AlignmentPage : TabPage, IPropertyPage
+    internal class AlignmentPage : PropertyPage
     {
         // The combo box items stand in this order.
         private static readonly ReoGridHorAlign[] hAligns = { ReoGridHorAlign.General, ReoGridHorAlign.Left, ReoGridHorAlign.Center, ReoGridHorAlign.Right };
@@ -19,11 +19,6 @@ namespace unvell.ReoGrid.PropertyPages
         private ComboBox cboVAlign;
 
         private int loadedH, loadedV;
-
-        public ReoGridControl Grid { get; set; }
-
-        // Nothing on this page finishes the dialog by itself.
-        public event EventHandler Done { add { } remove { } }
 
         public AlignmentPage()
         {
@@ -49,7 +44,7 @@ namespace unvell.ReoGrid.PropertyPages
             this.Controls.AddRange(new Control[] { lblHAlign, cboHAlign, lblVAlign, cboVAlign });
         }
 
-        public void SetupUILanguage()
+        public override void SetupUILanguage()
         {
             this.Text = "对齐";
             lblHAlign.Text = "水平对齐";
@@ -58,18 +53,17 @@ namespace unvell.ReoGrid.PropertyPages
             cboVAlign.Items.AddRange(new object[] { "常规", "靠上", "居中", "靠下" });
         }
 
-        public void LoadPage()
+        public override void LoadPage()
         {
-            var sheet = Grid.CurrentWorksheet;
-            var style = sheet.CreateAndGetCell(sheet.FocusPos.Row, sheet.FocusPos.Col).Style;
+            var style = FocusCell.Style;
             cboHAlign.SelectedIndex = loadedH = Array.IndexOf(hAligns, style.HAlign);
             cboVAlign.SelectedIndex = loadedV = Array.IndexOf(vAligns, style.VAlign);
         }
 
-        public WorksheetReusableAction CreateUpdateAction()
+        public override WorksheetReusableAction CreateUpdateAction()
         {
             if (cboHAlign.SelectedIndex == loadedH && cboVAlign.SelectedIndex == loadedV) return null;
-            return new SetRangeAlignAction(Grid.CurrentWorksheet.SelectionRange, hAligns[cboHAlign.SelectedIndex], vAligns[cboVAlign.SelectedIndex]);
+            return new SetRangeAlignAction(Selection, hAligns[cboHAlign.SelectedIndex], vAligns[cboVAlign.SelectedIndex]);
         }
     }
 }

@@ -8,17 +8,12 @@ namespace unvell.ReoGrid.PropertyPages
     /// 边框: solid outline and inner lines of the selection. A box left in its grey (unknown)
     /// state, or as it was loaded, leaves those lines as they are.
     /// </summary>
-    internal class BorderPage : TabPage, IPropertyPage
+    internal class BorderPage : PropertyPage
     {
         private CheckBox chk外边框;
         private CheckBox chk内部线;
 
         private CheckState loadedOutside;
-
-        public ReoGridControl Grid { get; set; }
-
-        // Nothing on this page finishes the dialog by itself.
-        public event EventHandler Done { add { } remove { } }
 
         public BorderPage()
         {
@@ -43,16 +38,16 @@ namespace unvell.ReoGrid.PropertyPages
             this.Controls.AddRange(new Control[] { chk外边框, chk内部线 });
         }
 
-        public void SetupUILanguage()
+        public override void SetupUILanguage()
         {
             this.Text = "边框";
             chk外边框.Text = "外边框";
             chk内部线.Text = "内部线";
         }
 
-        public void LoadPage()
+        public override void LoadPage()
         {
-            var b = Grid.CurrentWorksheet.GetRangeBorders(Grid.CurrentWorksheet.SelectionRange, BorderPositions.Outside);
+            var b = Grid.CurrentWorksheet.GetRangeBorders(Selection, BorderPositions.Outside);
             int solid = 0;
             foreach (var side in new[] { b.Top, b.Bottom, b.Left, b.Right })
                 if (side.Style == BorderLineStyle.Solid) solid++;
@@ -60,7 +55,7 @@ namespace unvell.ReoGrid.PropertyPages
             chk内部线.CheckState = CheckState.Indeterminate;
         }
 
-        public WorksheetReusableAction CreateUpdateAction()
+        public override WorksheetReusableAction CreateUpdateAction()
         {
             var solidPositions = BorderPositions.None;
             var clearPositions = BorderPositions.None;
@@ -73,7 +68,7 @@ namespace unvell.ReoGrid.PropertyPages
                 if (chk内部线.Checked) solidPositions |= BorderPositions.InsideAll; else clearPositions |= BorderPositions.InsideAll;
             }
             if (solidPositions == BorderPositions.None && clearPositions == BorderPositions.None) return null;
-            return new SetRangeBorderAction(Grid.CurrentWorksheet.SelectionRange, solidPositions, clearPositions);
+            return new SetRangeBorderAction(Selection, solidPositions, clearPositions);
         }
     }
 }

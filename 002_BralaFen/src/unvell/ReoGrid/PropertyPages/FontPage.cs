@@ -8,7 +8,7 @@ namespace unvell.ReoGrid.PropertyPages
     /// <summary>
     /// 字体: font name, size, bold, italic and underline.
     /// </summary>
-    internal class FontPage : TabPage, IPropertyPage
+    internal class FontPage : PropertyPage
     {
         private Label lblName;
         private Label lblSize;
@@ -19,11 +19,6 @@ namespace unvell.ReoGrid.PropertyPages
         private CheckBox chk下划线;
 
         private string loadedState;
-
-        public ReoGridControl Grid { get; set; }
-
-        // Nothing on this page finishes the dialog by itself.
-        public event EventHandler Done { add { } remove { } }
 
         public FontPage()
         {
@@ -62,7 +57,7 @@ namespace unvell.ReoGrid.PropertyPages
             this.Controls.AddRange(new Control[] { lblName, cboName, lblSize, numSize, chk粗体, chk斜体, chk下划线 });
         }
 
-        public void SetupUILanguage()
+        public override void SetupUILanguage()
         {
             this.Text = "字体";
             lblName.Text = "字体";
@@ -72,11 +67,10 @@ namespace unvell.ReoGrid.PropertyPages
             chk下划线.Text = "下划线";
         }
 
-        public void LoadPage()
+        public override void LoadPage()
         {
             foreach (var family in FontFamily.Families) cboName.Items.Add(family.Name);
-            var sheet = Grid.CurrentWorksheet;
-            var style = sheet.CreateAndGetCell(sheet.FocusPos.Row, sheet.FocusPos.Col).Style;
+            var style = FocusCell.Style;
             cboName.Text = style.FontName;
             numSize.Value = (decimal)style.FontSize;
             chk粗体.Checked = style.Bold;
@@ -90,14 +84,14 @@ namespace unvell.ReoGrid.PropertyPages
             return cboName.Text + "|" + numSize.Value + "|" + chk粗体.Checked + chk斜体.Checked + chk下划线.Checked;
         }
 
-        public WorksheetReusableAction CreateUpdateAction()
+        public override WorksheetReusableAction CreateUpdateAction()
         {
             if (State() == loadedState) return null;
             var fontStyle = FontStyle.Regular;
             if (chk粗体.Checked) fontStyle |= FontStyle.Bold;
             if (chk斜体.Checked) fontStyle |= FontStyle.Italic;
             if (chk下划线.Checked) fontStyle |= FontStyle.Underline;
-            return new SetRangeFontAction(Grid.CurrentWorksheet.SelectionRange, cboName.Text, (float)numSize.Value, fontStyle);
+            return new SetRangeFontAction(Selection, cboName.Text, (float)numSize.Value, fontStyle);
         }
     }
 }

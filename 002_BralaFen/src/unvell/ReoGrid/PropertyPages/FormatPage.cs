@@ -8,7 +8,7 @@ namespace unvell.ReoGrid.PropertyPages
     /// <summary>
     /// 数字: no format, a number with decimal places, or a date pattern.
     /// </summary>
-    internal class FormatPage : TabPage, IPropertyPage
+    internal class FormatPage : PropertyPage
     {
         private RadioButton radio常规;
         private RadioButton radio数值;
@@ -19,9 +19,7 @@ namespace unvell.ReoGrid.PropertyPages
 
         private string loadedState;
 
-        public ReoGridControl Grid { get; set; }
-
-        public event EventHandler Done;
+        public override event EventHandler Done;
 
         public FormatPage()
         {
@@ -58,7 +56,7 @@ namespace unvell.ReoGrid.PropertyPages
             this.Controls.AddRange(new Control[] { radio常规, radio数值, lblDecimal, numDecimal, radio日期, listDate });
         }
 
-        public void SetupUILanguage()
+        public override void SetupUILanguage()
         {
             this.Text = "数字";
             radio常规.Text = "常规";
@@ -67,10 +65,9 @@ namespace unvell.ReoGrid.PropertyPages
             radio日期.Text = "日期";
         }
 
-        public void LoadPage()
+        public override void LoadPage()
         {
-            var sheet = Grid.CurrentWorksheet;
-            var args = sheet.CreateAndGetCell(sheet.FocusPos.Row, sheet.FocusPos.Col).DataFormatArgs;
+            var args = FocusCell.DataFormatArgs;
             listDate.SelectedIndex = 0;
             radio常规.Checked = true;
             if (args is NumberDataFormatter.NumberFormatArgs)
@@ -95,7 +92,7 @@ namespace unvell.ReoGrid.PropertyPages
             return "";
         }
 
-        public WorksheetReusableAction CreateUpdateAction()
+        public override WorksheetReusableAction CreateUpdateAction()
         {
             // An untouched page changes nothing, so the cells keep their own formats.
             if (State() == loadedState) return null;
@@ -104,7 +101,7 @@ namespace unvell.ReoGrid.PropertyPages
                 args = new NumberDataFormatter.NumberFormatArgs { DecimalPlaces = (short)numDecimal.Value };
             else if (radio日期.Checked)
                 args = new DateTimeDataFormatter.DateTimeFormatArgs { Format = (string)listDate.SelectedItem };
-            return new SetRangeFormatAction(Grid.CurrentWorksheet.SelectionRange, args);
+            return new SetRangeFormatAction(Selection, args);
         }
 
         private void listDate_DoubleClick(object sender, EventArgs e)

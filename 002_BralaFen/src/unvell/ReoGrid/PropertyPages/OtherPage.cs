@@ -9,17 +9,12 @@ namespace unvell.ReoGrid.PropertyPages
     /// <summary>
     /// 其他: the cell flags 不填充至底部 and 不自动扩大.
     /// </summary>
-    internal class OtherPage : TabPage, IPropertyPage
+    internal class OtherPage : PropertyPage
     {
         private CheckBox chk不填充至底部;
         private CheckBox chk不自动扩大;
 
         private bool loadedNoBottom, loadedNoCanGrow;
-
-        public ReoGridControl Grid { get; set; }
-
-        // Nothing on this page finishes the dialog by itself.
-        public event EventHandler Done { add { } remove { } }
 
         public OtherPage()
         {
@@ -39,25 +34,24 @@ namespace unvell.ReoGrid.PropertyPages
             this.Controls.AddRange(new Control[] { chk不填充至底部, chk不自动扩大 });
         }
 
-        public void SetupUILanguage()
+        public override void SetupUILanguage()
         {
             this.Text = "其他";
             chk不填充至底部.Text = "不填充至底部";
             chk不自动扩大.Text = "不自动扩大";
         }
 
-        public void LoadPage()
+        public override void LoadPage()
         {
-            var sheet = Grid.CurrentWorksheet;
-            var zr = sheet.CreateAndGetCell(sheet.FocusPos.Row, sheet.FocusPos.Col).Tag as ZoneRow;
+            var zr = FocusCell.Tag as ZoneRow;
             chk不填充至底部.Checked = loadedNoBottom = zr != null && zr.不填充至底部;
             chk不自动扩大.Checked = loadedNoCanGrow = zr != null && zr.不自动扩大;
         }
 
-        public WorksheetReusableAction CreateUpdateAction()
+        public override WorksheetReusableAction CreateUpdateAction()
         {
             if (chk不填充至底部.Checked == loadedNoBottom && chk不自动扩大.Checked == loadedNoCanGrow) return null;
-            return new SetRangeOtherAction(Grid.CurrentWorksheet.SelectionRange, chk不填充至底部.Checked, chk不自动扩大.Checked);
+            return new SetRangeOtherAction(Selection, chk不填充至底部.Checked, chk不自动扩大.Checked);
         }
     }
 }

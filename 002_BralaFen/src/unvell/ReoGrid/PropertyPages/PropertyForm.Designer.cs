@@ -65,8 +65,8 @@ namespace unvell.ReoGrid.PropertyPages
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "确定";
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // btnCancel
             // 
@@ -96,6 +96,7 @@ namespace unvell.ReoGrid.PropertyPages
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "设置单元格格式";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PropertyForm_FormClosing);
             this.tabControl.ResumeLayout(false);
             this.ResumeLayout(false);
 

@@ -19,19 +19,19 @@ namespace unvell.ReoGrid.PropertyPages
                 page.Grid = grid;
                 page.SetupUILanguage();
                 page.LoadPage();
-                page.Done += btnOK_Click;
+                page.Done += (s, e) => this.DialogResult = DialogResult.OK;
             }
         }
 
-        private void btnOK_Click(object sender, EventArgs e)
+        private void PropertyForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (this.DialogResult != DialogResult.OK) return;
             // Each page acts on the selection; a page left unchanged gives no action.
             foreach (IPropertyPage page in tabControl.TabPages)
             {
                 var action = page.CreateUpdateAction();
                 if (action != null) grid.DoAction(action);
             }
-            this.DialogResult = DialogResult.OK;
         }
     }
 }

@@ -9,17 +9,12 @@ namespace unvell.ReoGrid.PropertyPages
     /// <summary>
     /// 脚本: the script run after the cell gets its data; [Text] stands for the cell's text.
     /// </summary>
-    internal class ScriptPage : TabPage, IPropertyPage
+    internal class ScriptPage : PropertyPage
     {
         private Label lblScript;
         private TextBox txtScript;
 
         private string loadedScript;
-
-        public ReoGridControl Grid { get; set; }
-
-        // Nothing on this page finishes the dialog by itself.
-        public event EventHandler Done { add { } remove { } }
 
         public ScriptPage()
         {
@@ -39,23 +34,22 @@ namespace unvell.ReoGrid.PropertyPages
             this.Controls.AddRange(new Control[] { txtScript, lblScript });
         }
 
-        public void SetupUILanguage()
+        public override void SetupUILanguage()
         {
             this.Text = "脚本";
             lblScript.Text = "数据填入后执行的脚本，[Text] 表示本单元格的文本";
         }
 
-        public void LoadPage()
+        public override void LoadPage()
         {
-            var sheet = Grid.CurrentWorksheet;
-            var zr = sheet.CreateAndGetCell(sheet.FocusPos.Row, sheet.FocusPos.Col).Tag as ZoneRow;
+            var zr = FocusCell.Tag as ZoneRow;
             txtScript.Text = loadedScript = zr == null ? "" : zr.ScriptText ?? "";
         }
 
-        public WorksheetReusableAction CreateUpdateAction()
+        public override WorksheetReusableAction CreateUpdateAction()
         {
             if (txtScript.Text == loadedScript) return null;
-            return new SetScriptAction(Grid.CurrentWorksheet.SelectionRange, txtScript.Text);
+            return new SetScriptAction(Selection, txtScript.Text);
         }
     }
 }
