@@ -44,6 +44,7 @@ namespace BralaFen.Tests
                 Assert.Equal("     data01", d.Main.CurrentWorksheet.GetCellData(4, 0));
                 var contracts = d.Save().Root.Element("ReportPage").Element("DataBand");
                 Assert.Equal("data0", (string)contracts.Element("DataBand").Attribute("DataSource"));
+                Assert.Equal("1,2", bralaFen.GetDataRange(d.Sample.Report));   // the report's range follows on save
             }
         }
 

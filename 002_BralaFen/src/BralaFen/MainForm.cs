@@ -175,6 +175,7 @@ namespace BralaFen
                 }
             }
 
+            new ReportDataHelper().SetDataRange(data);
             // 与批处理调用一样：.frx放在同目录，.cxrp传不带扩展名的路径
             string basePath = Path.Combine(Path.GetDirectoryName(designFilename), Path.GetFileNameWithoutExtension(designFilename));
             new DataWriteHelper(data, designFilename).SaveDocument(basePath + ".frx");
