@@ -324,6 +324,8 @@ namespace unvell.ReoGrid
             }
             if (e.Button == MouseButtons.Left && (ModifierKeys & Keys.Shift) != 0)
                 SelectTo(pos.Value);
+            else if (e.Button == MouseButtons.Right && sheet.SelectionRange.Contains(pos.Value))
+                sheet.FocusPos = pos.Value;
             else
             {
                 sheet.SelectionRange = sheet.CheckMergedRange(new RangePosition(pos.Value.Row, pos.Value.Col, 1, 1));

@@ -16,7 +16,7 @@ namespace BralaFen.Tests
             {
                 int row = RowOf(d.Main.CurrentWorksheet, "[data1.qty]");
                 d.Drag(d.Main, row, 2, row, 3);
-                //TMP d.Click(d.Main, row, 3, MouseButtons.Right);
+                d.Click(d.Main, row, 3, MouseButtons.Right);   // the menu opens on a right click inside the selection
                 d.Answer<PropertyForm>(f =>
                 {
                     Find<RadioButton>(f, "radio数值").Checked = true;
