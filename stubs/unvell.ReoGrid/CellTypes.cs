@@ -41,5 +41,14 @@ namespace unvell.ReoGrid.CellTypes
         {
             if (popup != null) popup.Close();
         }
+
+        /// <summary>Frees the drop-down with the control it hosts, once the body leaves its cell or its grid.</summary>
+        internal void Release()
+        {
+            if (popup == null) return;
+            DropdownControl.Dispose();
+            popup.Dispose();
+            popup = null;
+        }
     }
 }

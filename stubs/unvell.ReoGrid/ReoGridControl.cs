@@ -78,6 +78,9 @@ namespace unvell.ReoGrid
         protected override void Dispose(bool disposing)
         {
             if (attached != null && attached.Control == this) attached.Control = null;
+            if (attached != null)
+                foreach (var cell in attached.ExistingCells())
+                    (cell.Body as DropdownCell)?.Release();
             foreach (var f in fonts.Values) f.Dispose();
             fonts.Clear();
             base.Dispose(disposing);

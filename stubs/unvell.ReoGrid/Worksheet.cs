@@ -169,7 +169,7 @@ namespace unvell.ReoGrid
                 }
                 var cell = CreateAndGetCell(pos.Row, pos.Col);
                 var old = cell.Body as DropdownCell;
-                if (old != null) old.PullUp();
+                if (old != null) old.Release();
                 cell.Body = body;
                 body.Cell = cell;
                 Changed();

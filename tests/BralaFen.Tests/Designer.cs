@@ -74,6 +74,36 @@ namespace BralaFen.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Clicks the drop-down button at the right end of a cell (opens a drop-down cell's list).</summary>
+        public void ClickDropdown(ReoGridControl grid, int row, int col)
+        {
+            var bounds = (Rectangle)Call(grid, "GetCellBounds", new RangePosition(row, col, 1, 1));
+            var e = new MouseEventArgs(MouseButtons.Left, 1, bounds.Right - 4, bounds.Y + 2, 0);
+            Call(grid, "OnMouseDown", e);
+            Call(grid, "OnMouseUp", e);
+            Application.DoEvents();
+        }
+
+        /// <summary>Drags the right edge of a column's header by dx pixels, as the user resizes a column.</summary>
+        public void DragColumnEdge(ReoGridControl grid, int col, int dx)
+        {
+            var bounds = (Rectangle)Call(grid, "GetCellBounds", new RangePosition(0, col, 1, 1));
+            Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, bounds.Right, 2, 0));
+            var e = new MouseEventArgs(MouseButtons.Left, 0, bounds.Right + dx, 2, 0);
+            Call(grid, "OnMouseMove", e);
+            Call(grid, "OnMouseUp", e);
+            Application.DoEvents();
+        }
+
+        /// <summary>Sets the number box that follows the tool-strip label with this text (行高, 列宽).</summary>
+        public void ToolValue(string label, decimal value)
+        {
+            var items = Form.Controls.OfType<ToolStrip>().First().Items;
+            var host = (ToolStripControlHost)items[items.IndexOf(items.Cast<ToolStripItem>().First(i => i.Text == label)) + 1];
+            ((NumericUpDown)host.Control).Value = value;
+            Application.DoEvents();
+        }
+
         /// <summary>Clicks the item of the grids' context menu with this text.</summary>
         public void Menu(string text)
         {
