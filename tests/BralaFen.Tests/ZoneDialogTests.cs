@@ -102,6 +102,23 @@ namespace BralaFen.Tests
         }
 
         [Fact]
+        public void InsertParentDetailOverAZoneWithChildrenClosesAfterItsWholeBlock()
+        {
+            using (var d = new Designer())
+            {
+                d.Click(d.Main, 2, 1);
+                var contracts = d.Data.ZoneRows[2].Zone;
+                d.Answer<RangeForm>(f => Choose(f, "data0", "脚注"));
+                d.Menu("插入父细节(P)");
+
+                Assert.Equal(new[] { "PageHeaderRow ", "MainRow data01", "HeadRow data0", "MainRow data0", "HeadRow data1", "MainRow data1",
+                    "FootRow data1", "FootRow data0", "FootRow data01", "PageRow ", "TableRow " }, Rows(d));
+                Assert.Same(contracts, d.Data.Zones.Single().ChildRow.Single());
+                Assert.Equal("data0(data0(data1))", Bands(d.Save().Root.Element("ReportPage")));
+            }
+        }
+
+        [Fact]
         public void InsertDetailAddsASiblingThatDeleteZoneTakesAway()
         {
             using (var d = new Designer())

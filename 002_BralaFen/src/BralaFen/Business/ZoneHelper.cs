@@ -239,11 +239,12 @@ namespace BralaFen.Business
 
             ZoneRow zonerow = myReportDesignerData.ZoneRows.FirstOrDefault(
                 p => p.Zone?.ID == lastzone.ID && p.ZoneType == ZoneType.MainRow);
-            // Adds the main row ID of the last zone at this level, plus one for each of its foot,
-            // page and table rows. Rows of that zone's children are not counted.
+            // Adds the main row ID of the last zone at this level, plus one for each row of its
+            // block below it: its children's rows and its own foot, page and table rows.
             index += zonerow.ID;
-            int count = myReportDesignerData.ZoneRows.Count(p =>
-                p.Zone?.ID == lastzone.ID && (p.ZoneType == ZoneType.FootRow || p.ZoneType == ZoneType.PageRow || p.ZoneType == ZoneType.TableRow));
+            Func<Zone, bool> inBlock = null;
+            inBlock = z => z != null && (z.ID == lastzone.ID || inBlock(z.GetParentZone()));
+            int count = myReportDesignerData.ZoneRows.Count(p => p.ID > zonerow.ID && inBlock(p.Zone));
             index += count;
 
             return index;
