@@ -1,6 +1,7 @@
 using BralaFen;
 using DevExpress.UserSkins;
 using JaltaDex;
+using JaltaDex.Models;
 using System;
 using System.IO;
 
@@ -44,6 +45,10 @@ namespace BralaFenHost
                 BaseZyPath = dataDir,
                 ReportDataPath = Path.Combine(dataDir, "report.db"),
             };
+            // The host's public parameters, offered by the designer's 公共参数 panel.
+            var unit = new PublicParam("单位");
+            unit.ParamItemList.Add(new PublicParamItem("单位名称", "示例公司"));
+            pc.ParamList.Add(unit);
 
             switch (command)
             {
