@@ -50,6 +50,27 @@ namespace BralaFen.Tests
         }
 
         [Fact]
+        public void DatePatternBecomesDatePartCallsOnTheField()
+        {
+            using (var d = new Designer())
+            {
+                int row = RowOf(d.Main.CurrentWorksheet, "[data1.qty]");
+                d.Click(d.Main, row, 1);   // [data1.item]
+                d.Answer<PropertyForm>(f =>
+                {
+                    Find<ListBox>(f, "listDate").SelectedItem = "yyyy-M-d H:mm:ss";
+                    Find<RadioButton>(f, "radio日期").Checked = true;
+                });
+                d.Menu("设置单元格格式");
+
+                // each part of the pattern becomes one call on the field, whose own letters stay as they are
+                string call = "(ToDayTime([data1.item]))]";
+                Assert.Equal("[Year" + call + "-[Month" + call + "-[Day" + call + " [Hour" + call + ":[Minute" + call + ":[Second" + call,
+                    (string)TextObject(d.Save(), "data1.item").Attribute("Text"));
+            }
+        }
+
+        [Fact]
         public void OtherAndScriptPagesPutFlagsAndHandlerIntoTheFrx()
         {
             using (var d = new Designer())
@@ -60,7 +81,8 @@ namespace BralaFen.Tests
                 {
                     Find<CheckBox>(f, "chk不填充至底部").Checked = true;
                     Find<CheckBox>(f, "chk不自动扩大").Checked = true;
-                    Find<TextBox>(f, "txtScript").Text = "[Text] = \"0\";";
+                    Find<TextBox>(f, "txtScript").Text = "[Text] = '/0'/;";   // '/ stands for a double quote
+                    Find<RadioButton>(f, "radio数值").Checked = true;   // a number cell's hide-zero handler gives way to the cell's own
                 });
                 d.Menu("设置单元格格式");
                 var frx = d.Save();

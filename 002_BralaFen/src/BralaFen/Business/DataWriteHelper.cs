@@ -1104,18 +1104,11 @@ namespace BralaFen.Business
                 else if (cell.DataFormatArgs is DateTimeDataFormatter.DateTimeFormatArgs)
                 {
                     DateTimeDataFormatter.DateTimeFormatArgs formatArgs = (DateTimeDataFormatter.DateTimeFormatArgs)cell.DataFormatArgs;
-                    string str = formatArgs.Format;
-                    // The replacements are plain text swaps done in order, so "yyyy" must go
-                    // first; the later "M" and "d" swaps also act on letters inside text already
-                    // inserted, such as the "M" in "Month" and the "d" in "Day".
-                    str = str.Replace("yyyy", string.Format("[Year(ToDayTime({0}))]", strText));
-                    str = str.Replace("M", string.Format("[Month(ToDayTime({0}))]", strText));
-                    str = str.Replace("d", string.Format("[Day(ToDayTime({0}))]", strText));
-                    str = str.Replace("'", "");
-                    if (str.Contains("H")) { str = str.Replace("H", string.Format("[Hour(ToDayTime({0}))]", strText));}
-                    if (str.Contains("hh")) { str = str.Replace("hh", string.Format("[Hour(ToDayTime({0}))]", strText)); }
-                    if (str.Contains("mm")) { str = str.Replace("mm", string.Format("[Minute(ToDayTime({0}))]", strText)); }
-                    if (str.Contains("ss")) { str = str.Replace("ss", string.Format("[Second(ToDayTime({0}))]", strText)); }
+                    // One pass over the pattern, so the field text put in is never swapped again
+                    // (the "d" in "data0"), and "MM", "dd", "HH" give one call each.
+                    var parts = new Dictionary<char, string> { { 'y', "Year" }, { 'M', "Month" }, { 'd', "Day" }, { 'H', "Hour" }, { 'h', "Hour" }, { 'm', "Minute" }, { 's', "Second" } };
+                    string str = Regex.Replace(formatArgs.Format, "yyyy|M+|d+|H+|hh|mm|ss|'",
+                        m => m.Value == "'" ? "" : string.Format("[{0}(ToDayTime({1}))]", parts[m.Value[0]], strText));
                     strText = str;
                 }
 
@@ -1212,12 +1205,13 @@ namespace BralaFen.Business
         private void SetCellScript(XElement textObject, string name, ZoneRow zoneRow)
         {
             string afterDataEvent = string.Format("{0}_AfterData", name);
-            AddAttribute(textObject, "AfterDataEvent", afterDataEvent);
+            // The cell's own handler replaces a number cell's shared Text_AfterData.
+            textObject.SetAttributeValue("AfterDataEvent", afterDataEvent);
 
 
             // "[Text]" in the user script becomes the text object's own Text property, so each
             // generated handler acts on its own cell.
-            string ts = zoneRow.ScriptText.Replace("'/", "&quot;").Replace("[Text]", name + ".Text");
+            string ts = zoneRow.ScriptText.Replace("'/", "\"").Replace("[Text]", name + ".Text");
 
             string str = string.Format("\r\n private void {0}_AfterData(object sender, EventArgs e)", name);
             str = str + "\r\n{\r\n" + ts + "\r\n}\r\n";
