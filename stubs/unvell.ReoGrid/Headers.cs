@@ -60,25 +60,15 @@ namespace unvell.ReoGrid
         internal void SetHeight(ushort h) { height = h; }
     }
 
-    public class ColumnHeaderCollection : IEnumerable<ColumnHeader>
+    /// <summary>The row or column headers of a sheet, by index.</summary>
+    public class HeaderCollection<T> : IEnumerable<T>
     {
-        private readonly List<ColumnHeader> list;
+        private readonly List<T> list;
 
-        internal ColumnHeaderCollection(List<ColumnHeader> list) { this.list = list; }
+        internal HeaderCollection(List<T> list) { this.list = list; }
 
-        public ColumnHeader this[int index] { get { return list[index]; } }
-        public IEnumerator<ColumnHeader> GetEnumerator() { return list.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-    }
-
-    public class RowHeaderCollection : IEnumerable<RowHeader>
-    {
-        private readonly List<RowHeader> list;
-
-        internal RowHeaderCollection(List<RowHeader> list) { this.list = list; }
-
-        public RowHeader this[int index] { get { return list[index]; } }
-        public IEnumerator<RowHeader> GetEnumerator() { return list.GetEnumerator(); }
+        public T this[int index] { get { return list[index]; } }
+        public IEnumerator<T> GetEnumerator() { return list.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 }

@@ -29,8 +29,8 @@ namespace unvell.ReoGrid
         internal Worksheet()
         {
             Cells = new CellCollection(this);
-            ColumnHeaders = new ColumnHeaderCollection(colHeaders);
-            RowHeaders = new RowHeaderCollection(rowHeaders);
+            ColumnHeaders = new HeaderCollection<ColumnHeader>(colHeaders);
+            RowHeaders = new HeaderCollection<RowHeader>(rowHeaders);
             Ranges = new RangeCollection(this);
             RowHeaderWidth = 40;
             Reset();
@@ -368,8 +368,8 @@ namespace unvell.ReoGrid
             if (ColumnsWidthChanged != null) ColumnsWidthChanged(this, new ColumnsWidthChangedEventArgs { Index = col, Count = count, Width = width });
         }
 
-        public ColumnHeaderCollection ColumnHeaders { get; private set; }
-        public RowHeaderCollection RowHeaders { get; private set; }
+        public HeaderCollection<ColumnHeader> ColumnHeaders { get; private set; }
+        public HeaderCollection<RowHeader> RowHeaders { get; private set; }
 
         public ColumnHeader GetColumnHeader(int index) { return colHeaders[index]; }
         public RowHeader GetRowHeader(int index) { return rowHeaders[index]; }
