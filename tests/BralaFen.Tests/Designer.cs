@@ -21,11 +21,11 @@ namespace BralaFen.Tests
 
         public Sample Sample { get; }
         public MainForm Form { get; }
-        public DesignerForm View { get; }
-        public ReportDesignerData Data { get; }
-        public ReoGridControl Top { get; }
-        public ReoGridControl Main { get; }
-        public ReoGridControl Foot { get; }
+        public DesignerForm View { get; private set; }
+        public ReportDesignerData Data { get; private set; }
+        public ReoGridControl Top { get; private set; }
+        public ReoGridControl Main { get; private set; }
+        public ReoGridControl Foot { get; private set; }
 
         /// <summary>Opens a fresh copy of the sample.</summary>
         public Designer() : this(new Sample(), true) { }
@@ -43,13 +43,48 @@ namespace BralaFen.Tests
             App.RationVersion = sample.Parameters.RationVersion;
             Form = new MainForm(sample.Report, sample.Parameters, null);
             Form.Prepare();
+            Find();
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>The window bralaFen.RunDesigner shows modally, seen from inside its dialog loop.</summary>
+        Designer(Sample sample, MainForm form)
+        {
+            Sample = sample;
+            Form = form;
+            Find();
+        }
+
+        /// <summary>
+        /// Opens the sample with bralaFen.RunDesigner itself (a modal dialog), runs act once the window is up and
+        /// closes it; a failure inside act is thrown when RunDesigner has returned.
+        /// </summary>
+        public static void RunModal(Sample sample, Action<Designer> act)
+        {
+            Exception failure = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (form == null) return;
+                timer.Dispose();
+                try { act(new Designer(sample, form)); }
+                catch (Exception ex) { failure = ex; }
+                form.Close();
+            };
+            timer.Start();
+            bralaFen.RunDesigner(sample.Report, sample.Parameters, null);
+            if (failure != null) throw failure;
+        }
+
+        void Find()
+        {
             Top = MainForm.ReogridList[0];
             Main = MainForm.ReogridList[1];
             Foot = MainForm.ReogridList[2];
             View = (DesignerForm)typeof(MainForm).GetField("designerForm", Hidden).GetValue(Form);
             Data = (ReportDesignerData)typeof(MainForm).GetField("myReportDesignerData", Hidden).GetValue(Form);
-            Form.Show();
-            Application.DoEvents();
         }
 
         /// <summary>Presses and releases a mouse button over a cell, as the user does (a right click opens the grid's menu).</summary>

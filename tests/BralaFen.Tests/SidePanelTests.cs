@@ -13,6 +13,7 @@ namespace BralaFen.Tests
     {
         static void DoubleClick(TreeView tree)
         {
+            Assert.True(tree.CanFocus, "the tree takes no mouse input");   // a disabled or hidden tree never sees the click
             typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
         }
@@ -48,6 +49,7 @@ namespace BralaFen.Tests
             }
         }
 
+        /// <summary>In the window RunDesigner opens (modal), so the panel is reached as the user reaches it.</summary>
         [Fact]
         public void ParameterDoubleClickedLandsInTheCellAndTheFrx()
         {
@@ -56,7 +58,7 @@ namespace BralaFen.Tests
                 var unit = new PublicParam("单位");
                 unit.ParamItemList.Add(new PublicParamItem("单位名称", "示例公司"));
                 s.Parameters.ParamList.Add(unit);
-                using (var d = new Designer(s))
+                Designer.RunModal(s, d =>
                 {
                     var tree = Open(d.View._publicFieldsForm, "tvParams");
                     d.Click(d.Top, 0, 2);   // inside the title merged over columns 1-3
@@ -66,7 +68,7 @@ namespace BralaFen.Tests
                     Assert.Equal("[单位名称]", d.Top.CurrentWorksheet.GetCellData(0, 1));
                     var dictionary = d.Save().Root.Element("Dictionary");
                     Assert.Equal(new[] { "单位名称" }, dictionary.Elements("Parameter").Select(p => (string)p.Attribute("Name")));
-                }
+                });
             }
         }
     }

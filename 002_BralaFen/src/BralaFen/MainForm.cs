@@ -100,13 +100,14 @@ namespace BralaFen
             }
         }
 
-        private static void ShowInPage(Form form, TabPage page)
+        private void ShowInPage(Form form, TabPage page)
         {
             form.TopLevel = false;
             form.FormBorderStyle = FormBorderStyle.None;
             form.Dock = DockStyle.Fill;
             page.Controls.Add(form);
             form.Show();
+            Shown += (s, e) => form.Enabled = true;   //Mono的ShowDialog会禁用所有已打开的窗体，嵌入的面板也在其中
         }
 
         /// <summary>
