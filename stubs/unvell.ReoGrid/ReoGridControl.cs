@@ -445,6 +445,7 @@ namespace unvell.ReoGrid
         private void StartEdit(string initialText)
         {
             var sheet = CurrentWorksheet;
+            if (sheet.RowCount == 0) return;
             var cell = sheet.Cells[sheet.FocusPos];
             var args = new CellBeforeEditEventArgs { Cell = cell };
             sheet.RaiseBeforeCellEdit(args);

@@ -276,6 +276,9 @@ namespace unvell.ReoGrid
         {
             count = Math.Min(count, RowCount - row);
             if (row < 0 || count <= 0) return;
+            // a merge that loses its first rows keeps its content on its new first row
+            foreach (var m in merges.Where(m => m.Row >= row && m.Row < row + count && m.EndRow >= row + count))
+                if (cells[m.Row][m.Col] != null) CreateAndGetCell(row + count, m.Col).data = cells[m.Row][m.Col].data;
             cells.RemoveRange(row, count);
             rowHeaders.RemoveRange(row, count);
             ShiftMerges(true, row, -count);
@@ -308,7 +311,7 @@ namespace unvell.ReoGrid
             if (focusPos.Row >= RowCount || focusPos.Col >= ColumnCount)
                 focusPos = new CellPosition(Math.Max(0, Math.Min(focusPos.Row, RowCount - 1)), Math.Max(0, Math.Min(focusPos.Col, ColumnCount - 1)));
             if (!selectionRange.Contains(focusPos) || selectionRange.EndRow >= RowCount || selectionRange.EndCol >= ColumnCount)
-                selectionRange = new RangePosition(focusPos.Row, focusPos.Col, 1, 1);
+                selectionRange = FixRange(new RangePosition(focusPos.Row, focusPos.Col, 1, 1));   // empty on a sheet without rows
             Changed();
         }
 

@@ -156,6 +156,18 @@ namespace BralaFen.Tests
                 Assert.Equal(Tuple.Create(row, 1), Label(sheet, row));
                 AssertZoneRowsFollowGrid(d);
                 Assert.Equal(new[] { "[data0.code]", "[data0.name]", "[data0.amount]" }, Texts(Band(d.Save(), "data0")));
+
+                // the block's first row deleted: the label stays on the row below, also after reopening
+                d.Click(d.Main, row, 1, MouseButtons.Right);
+                d.Menu("前插行");
+                d.Click(d.Main, row, 1, MouseButtons.Right);
+                d.Answer<Form>(null, DialogResult.Yes);
+                d.Menu("删除行");
+                Assert.Equal("data0", Data(sheet, row, 0));
+                Assert.Equal("[data0.code]", Data(sheet, row, 1));
+                d.Save();
+                using (var again = new Designer(d.Sample))
+                    Assert.Equal("data0", Data(again.Main.CurrentWorksheet, row, 0));
             }
         }
         #endregion

@@ -1,5 +1,6 @@
 using BralaFen.Business;
 using JaltaDex.Model;
+using System.Drawing;
 using System.Linq;
 using unvell.ReoGrid;
 using Xunit;
@@ -53,6 +54,34 @@ namespace BralaFen.Tests
                 Assert.Equal(had, d.Data.HavePageHeader);
                 Assert.Equal(rows, LabelledRows(d.Main, "页头"));
                 AssertZoneRowsFollowGrid(d);
+            }
+        }
+
+        [Fact]
+        public void TitleAndPageTopOffLeaveAnEmptyPageTopThatDrawsAndTheirBandsComeBack()
+        {
+            using (var d = new Designer())
+            {
+                d.Tool("标题");
+                d.Tool("页眉");
+                Assert.Equal(0, d.Top.CurrentWorksheet.RowCount);
+                using (var bitmap = new Bitmap(d.Top.Width, d.Top.Height))
+                    d.Top.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                var page = d.Save().Root.Element("ReportPage");
+                Assert.Null(page.Element("ReportTitleBand"));
+                Assert.Null(page.Element("PageHeaderBand"));
+
+                d.Tool("页眉");
+                Assert.Equal(1, LabelledRows(d.Top, "页眉"));
+                page = d.Save().Root.Element("ReportPage");
+                Assert.Null(page.Element("ReportTitleBand"));
+                Assert.NotNull(page.Element("PageHeaderBand"));
+
+                d.Tool("标题");
+                Assert.Equal(1, LabelledRows(d.Top, "标题"));
+                page = d.Save().Root.Element("ReportPage");
+                Assert.NotNull(page.Element("ReportTitleBand"));
+                Assert.NotNull(page.Element("PageHeaderBand"));
             }
         }
 

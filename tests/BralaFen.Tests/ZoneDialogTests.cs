@@ -182,7 +182,7 @@ namespace BralaFen.Tests
                 d.Answer<InsertRowOrCol>(f =>
                 {
                     ((NumericUpDown)f.Controls.Find("numRow", true)[0]).Value = 2;
-                    ((NumericUpDown)f.Controls.Find("numCol", true)[0]).Value = 1;
+                    ((NumericUpDown)f.Controls.Find("numCol", true)[0]).Value = 3;
                     ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
                 });
                 d.Menu("插入多行多列");
@@ -190,7 +190,11 @@ namespace BralaFen.Tests
                 var rows = SampleRows.ToList();
                 rows.InsertRange(5, new[] { "MainRow data1", "MainRow data1" });
                 Assert.Equal(rows, Rows(d));
-                Assert.Equal(columns + 1, sheet.ColumnCount);
+                Assert.Equal(columns + 3, sheet.ColumnCount);
+                // the columns right of the focus column share the rest of the page width (the last takes the rounding rest)
+                var widths = Enumerable.Range(2, sheet.ColumnCount - 2).Select(c => (int)sheet.GetColumnWidth(c)).ToArray();
+                Assert.Equal(d.Data.ReportWidth, sheet.GetColumnWidth(1) + widths.Sum());
+                Assert.True(widths.Max() - widths.Min() <= 5, string.Join(",", widths));
                 var items = d.Save().Root.Element("ReportPage").Element("DataBand").Element("DataBand");
                 Assert.Equal("data1", (string)items.Attribute("DataSource"));
             }

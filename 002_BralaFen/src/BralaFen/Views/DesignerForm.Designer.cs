@@ -673,7 +673,7 @@ namespace BralaFen.Views
                         }
                     }
                     //要增加的列是最后一列时
-                    if (colindex + cellnum == sheet.ColumnHeaders.Count() - cellnum)
+                    if (colindex + 1 == sheet.ColumnHeaders.Count() - cellnum)
                     {
                         haveMoveColWidth = false;
                         sheet.ColumnHeaders[sheet.ColumnHeaders.Count() - 2].Width = (ushort)(sheet.ColumnHeaders[sheet.ColumnHeaders.Count() - 2].Width / 2);
