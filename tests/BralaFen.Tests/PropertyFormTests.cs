@@ -20,7 +20,7 @@ namespace BralaFen.Tests
                 d.Answer<PropertyForm>(f =>
                 {
                     Find<RadioButton>(f, "radio数值").Checked = true;
-                    Find<NumericUpDown>(f, "numDecimal").Value = 2;
+                    Find<NumericUpDown>(f, "numDecimal").Text = "2";   // typed, as the user does
                     Find<ComboBox>(f, "cboHAlign").SelectedIndex = 3;   // 靠右
                     Find<ComboBox>(f, "cboName").Text = "黑体";
                     Find<NumericUpDown>(f, "numSize").Value = 12;
@@ -96,6 +96,22 @@ namespace BralaFen.Tests
                 Assert.Contains("private void " + name + "_AfterData(object sender, EventArgs e)", script);
                 Assert.Contains(name + ".Text = \"0\";", script);
                 Assert.Null(TextObject(frx, "data1.qty").Attribute("AfterDataEvent"));
+
+                // scripts on page top and foot cells stay through 保存, reopening and 保存 again
+                foreach (var grid in new[] { d.Top, d.Foot })
+                {
+                    int last = grid.CurrentWorksheet.RowCount - 1;
+                    d.Drag(grid, last, 1, last, 3);
+                    d.Click(grid, last, 3, MouseButtons.Right);
+                    d.Answer<PropertyForm>(f => Find<TextBox>(f, "txtScript").Text = "[Text] = [Text].Trim();");
+                    d.Menu("设置单元格格式");
+                }
+                d.Save();
+                using (var again = new Designer(d.Sample))
+                {
+                    var bands = again.Save().Root.Element("ReportPage").Elements().Where(b => b.Name == "PageHeaderBand" || b.Name == "PageFooterBand");
+                    Assert.Equal(new[] { 3, 3 }, bands.Select(b => b.Elements("TextObject").Count(t => t.Attribute("AfterDataEvent") != null)));
+                }
             }
         }
 

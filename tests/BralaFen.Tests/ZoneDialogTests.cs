@@ -181,8 +181,8 @@ namespace BralaFen.Tests
                 d.Click(d.Main, 4, 1);
                 d.Answer<InsertRowOrCol>(f =>
                 {
-                    ((NumericUpDown)f.Controls.Find("numRow", true)[0]).Value = 2;
-                    ((NumericUpDown)f.Controls.Find("numCol", true)[0]).Value = 3;
+                    ((NumericUpDown)f.Controls.Find("numRow", true)[0]).Text = "2";   // typed, as the user does
+                    ((NumericUpDown)f.Controls.Find("numCol", true)[0]).Text = "3";
                     ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
                 });
                 d.Menu("插入多行多列");

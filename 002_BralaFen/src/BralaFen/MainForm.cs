@@ -161,9 +161,23 @@ namespace BralaFen
             CollectRows(ReogridList[1].CurrentWorksheet, data.ZoneRows, ZoneType.MainRow);
             CollectRows(ReogridList[2].CurrentWorksheet, data.FootRows, ZoneType.PageFootRow);
 
-            //单元格上的设置（脚本、不自动扩大、不填充至底部）
-            var sheet = ReogridList[1].CurrentWorksheet;
-            data.MainCells.Clear();
+            CollectCells(ReogridList[0].CurrentWorksheet, data.TopCells);
+            CollectCells(ReogridList[1].CurrentWorksheet, data.MainCells);
+            CollectCells(ReogridList[2].CurrentWorksheet, data.FootCells);
+
+            new ReportDataHelper().SetDataRange(data);
+            // 与批处理调用一样：.frx放在同目录，.cxrp传不带扩展名的路径
+            string basePath = Path.Combine(Path.GetDirectoryName(designFilename), Path.GetFileNameWithoutExtension(designFilename));
+            new DataWriteHelper(data, designFilename).SaveDocument(basePath + ".frx");
+            new DataSave().SaveCxrp(data, basePath);
+        }
+
+        /// <summary>
+        /// 单元格上的设置（脚本、不自动扩大、不填充至底部）连同所在行列
+        /// </summary>
+        private static void CollectCells(Worksheet sheet, List<ZoneRow> cells)
+        {
+            cells.Clear();
             for (int r = 0; r < sheet.RowCount; r++)
             {
                 for (int c = 1; c < sheet.ColumnCount; c++)
@@ -172,15 +186,9 @@ namespace BralaFen
                     if (cellRow == null) continue;
                     cellRow.CurRow = r;
                     cellRow.CurCol = c;
-                    data.MainCells.Add(cellRow);
+                    cells.Add(cellRow);
                 }
             }
-
-            new ReportDataHelper().SetDataRange(data);
-            // 与批处理调用一样：.frx放在同目录，.cxrp传不带扩展名的路径
-            string basePath = Path.Combine(Path.GetDirectoryName(designFilename), Path.GetFileNameWithoutExtension(designFilename));
-            new DataWriteHelper(data, designFilename).SaveDocument(basePath + ".frx");
-            new DataSave().SaveCxrp(data, basePath);
         }
 
         /// <summary>

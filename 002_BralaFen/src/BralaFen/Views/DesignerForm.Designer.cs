@@ -350,6 +350,7 @@ namespace BralaFen.Views
                         sheet.Cells[i, 0].Tag = zoneRows[i];
                 }
             }
+            SetCellsTag(sheet, _myReportDesignerData.FootCells);
         }
 
         /// <summary>
@@ -412,7 +413,7 @@ namespace BralaFen.Views
                         sheet.Cells[i, 0].Tag = zoneRows[i];
                 }
             }
-
+            SetCellsTag(sheet, _myReportDesignerData.TopCells);
 
 
         }
@@ -442,7 +443,15 @@ namespace BralaFen.Views
             //只有在表内数据区内才可编辑
             sheet.BeforeCellEdit += (s, e) => e.IsCancelled = editableRange.Contains(e.Cell.Position);
 
-            foreach (JaltaDex.Model.ZoneRow cell in _myReportDesignerData.MainCells)
+            SetCellsTag(sheet, _myReportDesignerData.MainCells);
+        }
+
+        /// <summary>
+        /// 单元格上的设置放回所在单元格
+        /// </summary>
+        private void SetCellsTag(Worksheet sheet, List<JaltaDex.Model.ZoneRow> cells)
+        {
+            foreach (JaltaDex.Model.ZoneRow cell in cells)
             {
                 //最后一列增加的
                 if (sheet.GetCell(cell.CurRow, cell.CurCol) != null)
