@@ -1,3 +1,4 @@
+using BralaFen.Common;
 using System;
 using System.Windows.Forms;
 
@@ -14,9 +15,8 @@ namespace BralaFen.Forms
         public InsertRowOrCol()
         {
             InitializeComponent();
-            //Mono的NumericUpDown常不把键入的数记入Value：键入即取值（限于上下限）
-            foreach (var box in new[] { numRow, numCol })
-                box.TextChanged += (s, e) => { decimal typed; if (decimal.TryParse(box.Text, out typed)) box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, typed)); };
+            numRow.TakeTypedValues();
+            numCol.TakeTypedValues();
         }
 
         private void btnOk_Click(object sender, EventArgs e)

@@ -1,3 +1,4 @@
+using BralaFen.Common;
 using System;
 using System.Windows.Forms;
 using unvell.ReoGrid.Actions;
@@ -45,8 +46,7 @@ namespace unvell.ReoGrid.PropertyPages
             this.numDecimal.Maximum = 10;
             this.numDecimal.Width = 60;
             this.numDecimal.ValueChanged += (s, e) => radio数值.Checked = true;
-            // Mono's NumericUpDown often leaves a typed number out of Value: take it as it is typed (within the bounds)
-            this.numDecimal.TextChanged += (s, e) => { decimal typed; if (decimal.TryParse(numDecimal.Text, out typed)) numDecimal.Value = Math.Max(numDecimal.Minimum, Math.Min(numDecimal.Maximum, typed)); };
+            this.numDecimal.TakeTypedValues();
             this.radio日期.Location = new System.Drawing.Point(12, 68);
             this.radio日期.Name = "radio日期";
             this.listDate.Location = new System.Drawing.Point(130, 68);
