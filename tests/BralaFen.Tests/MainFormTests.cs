@@ -67,6 +67,8 @@ namespace BralaFen.Tests
                 Assert.Equal(0, d.Top.CurrentWorksheet.RowCount);
                 using (var bitmap = new Bitmap(d.Top.Width, d.Top.Height))
                     d.Top.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                d.Tool("列对齐");
+                Assert.Equal(d.Main.CurrentWorksheet.ColumnCount, d.Top.CurrentWorksheet.ColumnCount);
                 var page = d.Save().Root.Element("ReportPage");
                 Assert.Null(page.Element("ReportTitleBand"));
                 Assert.Null(page.Element("PageHeaderBand"));

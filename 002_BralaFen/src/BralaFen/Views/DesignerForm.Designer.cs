@@ -2587,7 +2587,7 @@ namespace BralaFen.Views
             {
                 sheet.ColumnHeaders[i].Width = MainSheet.ColumnHeaders[i].Width;
             }
-            if ((reogrid == reoTop && !sheet.GetCell(0, 0).IsMergedCell) || (reogrid == reoFoot && sheet.RowCount == 1))
+            if ((reogrid == reoTop && sheet.RowCount > 0 && !sheet.GetCell(0, 0).IsMergedCell) || (reogrid == reoFoot && sheet.RowCount == 1))
             {
                 sheet.MergeRange(0, 1, 1, sheet.ColumnCount - 1);
             }
