@@ -63,17 +63,12 @@ namespace BralaFen.Tests
         public static void RunModal(Sample sample, Action<Designer> act)
         {
             Exception failure = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            OnModal<MainForm>(form =>
             {
-                var form = Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Modal && f.Visible);
-                if (form == null) return;
-                timer.Dispose();
                 try { act(new Designer(sample, form)); }
                 catch (Exception ex) { failure = ex; }
                 form.Close();
-            };
-            timer.Start();
+            });
             bralaFen.RunDesigner(sample.Report, sample.Parameters, null);
             if (failure != null) throw failure;
         }
@@ -161,14 +156,23 @@ namespace BralaFen.Tests
         /// </summary>
         public void Answer<T>(Action<T> set, DialogResult result = DialogResult.OK) where T : Form
         {
+            OnModal<T>(dialog =>
+            {
+                set?.Invoke(dialog);
+                dialog.DialogResult = result;
+            });
+        }
+
+        /// <summary>Arms a timer that waits for the next modal form of type T to show and hands it to act.</summary>
+        static void OnModal<T>(Action<T> act) where T : Form
+        {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog == null) return;
+                var form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
+                if (form == null) return;
                 timer.Dispose();
-                set?.Invoke(dialog);
-                dialog.DialogResult = result;
+                act(form);
             };
             timer.Start();
         }
