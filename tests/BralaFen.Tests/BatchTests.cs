@@ -1,3 +1,4 @@
+using BralaFen.Business;
 using System;
 using System.IO;
 using System.Linq;
@@ -70,6 +71,20 @@ namespace BralaFen.Tests
         {
             using (var s = new Sample())
                 Assert.Equal("1,2,3", bralaFen.GetDataRange(s.Report));
+        }
+
+        [Fact]
+        public void PackageReaderTakesNoParametersAndKeepsNothingOfAnEarlierPackage()
+        {
+            using (var s = new Sample())
+            {
+                Assert.Equal("1,2,3", ReportFileReadHelper.LoadMyReportFile(s.Report, null).DataRange);
+
+                var bare = s.PathOf("bare.cxrp");
+                ZipHelper.CompressionFile(s.PathOf("Paper.xml"), bare);   // a package without designer data
+                Assert.Equal("1,2,3", bralaFen.GetDataRange(s.Report));
+                Assert.Null(ReportFileReadHelper.LoadMyReportFile(bare));
+            }
         }
 
         [Fact]

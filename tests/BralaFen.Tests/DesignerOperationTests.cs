@@ -403,8 +403,9 @@ namespace BralaFen.Tests
             {
                 var so = d.View._sourceOptionForm;
                 int row = Row(d, "data1", ZoneType.MainRow);
-                d.Click(d.Main, row, 1);
                 Open(so.Parent);
+                Ctl<RadioButton>(so, "radio或").PerformClick();   // before any zone is chosen: nothing to set
+                d.Click(d.Main, row, 1);
                 var list = Ctl<CheckedListBox>(so, "chkboxOption");
                 var filters = d.Data.DataFilters.First(f => f.Name == "data1").Filters;
                 Assert.Equal(filters.Select(f => f.Key), list.Items.Cast<string>());
@@ -419,9 +420,10 @@ namespace BralaFen.Tests
                 d.Click(d.Main, row, 1);   // ticks are shown again when the zone is clicked again
                 Assert.Equal(2, list.CheckedItems.Count);
                 Assert.True(Ctl<RadioButton>(so, "radio或").Checked);
+                zone.dataFilter.Filters[1].Value = "[data1.price] != 0 and [data1.item] != \"order\"";   // a saved filter in words
 
                 var frx = d.Save();
-                Assert.Equal(filters[0].Value + "||" + filters[1].Value, (string)Band(frx, "data1").Attribute("Filter"));
+                Assert.Equal(filters[0].Value + "||[data1.price] != 0 && [data1.item] != \"order\"", (string)Band(frx, "data1").Attribute("Filter"));
                 Assert.Equal("", (string)Band(frx, "data0").Attribute("Filter"));
             }
         }
@@ -438,6 +440,9 @@ namespace BralaFen.Tests
                 d.Click(d.Main, row, 1);
                 d.DragColumnEdge(d.Main, 1, 60);
                 Assert.Equal(new[] { start[0] + 60, start[1] - 60, start[2] }, Widths(d.Main));
+                d.DragColumnEdge(d.Main, 2, start[2] + 40);   // further than the right neighbour is wide: it closes, no more
+                Assert.Equal(new[] { start[0] + 60, start[1] + start[2] - 60, 0 }, Widths(d.Main));
+                d.DragColumnEdge(d.Main, 2, -start[2]);
                 d.Click(d.Main, row, 2);
                 d.ToolValue("列宽", 150);
                 Assert.Equal(new[] { start[0] + 60, 150, start.Sum() - start[0] - 60 - 150 }, Widths(d.Main));

@@ -167,6 +167,15 @@ namespace BralaFen.Tests
                 Assert.Same(contracts, added.Parent);
                 Assert.Contains(added, contracts.ChildRow);
                 Assert.Equal("data0 data1 id contract_id", Relation(d, added));
+
+                // the parent's foot row, taken away and put back, goes after its whole block, the child's page row included
+                d.Click(d.Main, 2, 1);
+                d.Answer<RangeForm>(f => Choose(f, "data0", "脚注"));
+                d.Menu("带区属性(P)");
+                Assert.Equal(rows.Where(r => r != "FootRow data0"), Rows(d));
+                d.Answer<RangeForm>(f => Choose(f, "data0", "脚注"));
+                d.Menu("带区属性(P)");
+                Assert.Equal(rows, Rows(d));
                 Assert.Equal("data0(data1,data1)", Bands(d.Save().Root.Element("ReportPage")));
             }
         }

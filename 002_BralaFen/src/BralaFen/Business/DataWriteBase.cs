@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -38,11 +39,12 @@ namespace BralaFen.Business
         public void AddAttribute(XElement element, string name, double value)
         {
             // Values whose "g" form uses exponent notation are rewritten through decimal, e.g.
-            // 1E-05 becomes 0.00001; this cast overflows beyond decimal's range.
-            string strValue = value == 0 ? "0" : value.ToString("g");
+            // 1E-05 becomes 0.00001; this cast overflows beyond decimal's range. The layout file
+            // takes numbers with a decimal point whatever the culture.
+            string strValue = value == 0 ? "0" : value.ToString("g", CultureInfo.InvariantCulture);
             if (strValue.Contains('e') || strValue.Contains('E'))
             {
-                strValue = ((decimal)value).ToString("g");
+                strValue = ((decimal)value).ToString("g", CultureInfo.InvariantCulture);
             }
             XAttribute attr = new XAttribute(name, strValue);
             element.Add(attr);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
@@ -325,16 +326,16 @@ namespace BralaFen.Business
             // "15.0"; a margin of exactly 1 writes no attribute, which leaves the page default in
             // place.
             if (_myReportDesignerData.TopMargin != 1)
-                AddAttribute(_vReportPage, "TopMargin", (_myReportDesignerData.TopMargin * 10).ToString("F1"));
+                AddAttribute(_vReportPage, "TopMargin", (_myReportDesignerData.TopMargin * 10).ToString("F1", CultureInfo.InvariantCulture));
 
             if (_myReportDesignerData.LeftMargin != 1)
-                AddAttribute(_vReportPage, "LeftMargin", (_myReportDesignerData.LeftMargin * 10).ToString("F1"));
+                AddAttribute(_vReportPage, "LeftMargin", (_myReportDesignerData.LeftMargin * 10).ToString("F1", CultureInfo.InvariantCulture));
 
             if (_myReportDesignerData.RightMargin != 1)
-                AddAttribute(_vReportPage, "RightMargin", (_myReportDesignerData.RightMargin * 10).ToString("F1"));
+                AddAttribute(_vReportPage, "RightMargin", (_myReportDesignerData.RightMargin * 10).ToString("F1", CultureInfo.InvariantCulture));
 
             if (_myReportDesignerData.BottomMargin != 1)
-                AddAttribute(_vReportPage, "BottomMargin", (_myReportDesignerData.BottomMargin * 10).ToString("F1"));
+                AddAttribute(_vReportPage, "BottomMargin", (_myReportDesignerData.BottomMargin * 10).ToString("F1", CultureInfo.InvariantCulture));
 
             if (_myReportDesignerData.IsEvenPageMargins)
                 AddAttribute(_vReportPage, "MirrorMargins", "true");
@@ -852,10 +853,10 @@ namespace BralaFen.Business
                 }
             }
 
-            // Every "and" and "or" in the text is replaced, including those inside column names or
-            // values, for example "order" becomes "||der".
-            if (filter.Contains("and")) { filter = filter.Replace("and", "&&"); }
-            if (filter.Contains("or")) { filter = filter.Replace("or", "||"); }
+            // The words "and" and "or" are replaced; letters inside column names or values, as in
+            // "order", stay.
+            if (filter.Contains("and")) { filter = Regex.Replace(filter, @"\band\b", "&&"); }
+            if (filter.Contains("or")) { filter = Regex.Replace(filter, @"\bor\b", "||"); }
             if (filter.EndsWith(cAllAnd)) return filter.Remove(filter.Length - 2, 2);
             else return filter;
         }

@@ -126,15 +126,19 @@ namespace BralaFen.Business
 
             // The password is only set when non-empty; an empty one opens the file unencrypted.
             string connStr = GetConnectionString(path, "DB_PASSWORD_PLACEHOLDER");
-            SQLiteConnection conn = new SQLiteConnection(connStr);
-            foreach (string name in sqlht.Keys)
+            using (SQLiteConnection conn = new SQLiteConnection(connStr))
             {
-                // The adapter opens and closes the connection itself for each fill; a failing
-                // query throws and drops all tables.
-                SQLiteDataAdapter sda = new SQLiteDataAdapter(sqlht[name].ToString(), conn);
-                DataTable dt = new DataTable(name);
-                sda.Fill(dt);
-                dicResult.Add(name, dt);
+                foreach (string name in sqlht.Keys)
+                {
+                    // The adapter opens and closes the connection itself for each fill; a failing
+                    // query throws and drops all tables.
+                    using (SQLiteDataAdapter sda = new SQLiteDataAdapter(sqlht[name].ToString(), conn))
+                    {
+                        DataTable dt = new DataTable(name);
+                        sda.Fill(dt);
+                        dicResult.Add(name, dt);
+                    }
+                }
             }
 
             return dicResult;

@@ -62,7 +62,7 @@ namespace BralaFen.Business
             LoadTableSource(MyReportDesignerData, parameterClass);
 
             //7.加载数据过滤
-            LoadDataFilter(MyReportDesignerData,parameterClass.RationVersion, parameterClass.BaseZyPath);
+            LoadDataFilter(MyReportDesignerData,parameterClass?.RationVersion, parameterClass?.BaseZyPath);
 
             //8.重新赋值parameterClass
             MyReportDesignerData.ParameterClass = parameterClass;
@@ -84,9 +84,13 @@ namespace BralaFen.Business
         public static ReportDesignerData LoadMyReportFile(string path)
         {
 
-            // Unlike the overload above, the folder is not cleared, so an old DesignerData.json
-            // can be read when the package lacks one.
+            // As in the overload above, old contents are deleted first so an old DesignerData.json
+            // cannot be read when the package lacks one.
             string tempPath = Path.Combine(QDPath.GetTempPath(), "rfg");
+            if (Directory.Exists(tempPath))
+            {
+                Directory.Delete(tempPath, true);
+            }
             if (!Directory.Exists(tempPath))
             {
                 try

@@ -48,9 +48,8 @@ namespace BralaFen.Business
             try
             {
                 _viewDataSources = new List<ViewDataSource>();
-                // This dereferences _parameterClass without a null check. A null parameter throws
-                // here, the exception is swallowed, and the result is an empty list.
-                string path = Path.Combine(QDPath.GetBaseDirectory(_parameterClass.BaseZyPath), "设计器数据源.xml");
+                // Without a parameter the file is read from the application directory.
+                string path = Path.Combine(QDPath.GetBaseDirectory(_parameterClass?.BaseZyPath), "设计器数据源.xml");
                 if (File.Exists(path))
                 {
                     XElement judge = XElement.Load(path);
@@ -90,9 +89,8 @@ namespace BralaFen.Business
         private void FillViewData(XElement xe, ViewDataSource viewData)
         {
             var name = xe.Attribute("Name")?.Value ?? "";
-            // A missing IsDataSource attribute gives Convert.ToBoolean(""), which throws a
-            // FormatException. That aborts the whole load and leaves the nodes read so far.
-            var isDataSource = Convert.ToBoolean(xe.Attribute("IsDataSource")?.Value ?? "");
+            // A missing IsDataSource attribute gives Convert.ToBoolean(null), which is false.
+            var isDataSource = Convert.ToBoolean(xe.Attribute("IsDataSource")?.Value);
             var linkedDataSourceName = xe.Attribute("LinkedDataSourceName")?.Value ?? "";
 
             viewData.ID = xe.Attribute("ID")?.Value ?? "";

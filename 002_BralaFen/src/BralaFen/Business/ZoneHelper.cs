@@ -296,8 +296,8 @@ namespace BralaFen.Business
             int id = GetZoneRow(zone, ZoneType.MainRow).ID;
             //明细区域应该为1行，结束行为结尾共两行
             int icount = 0;
-            // The zone's own main rows beyond the first, plus every main, head and foot row of its
-            // descendants, move the result past the whole subtree.
+            // The zone's own main rows beyond the first, plus every main, head, foot, page and table
+            // row of its descendants, move the result past the whole subtree.
             icount += GetZoneCount(zone, ZoneType.MainRow) - 1;
             Action<List<Zone>> act = null;
             act = (List<Zone> list) =>
@@ -309,6 +309,10 @@ namespace BralaFen.Business
                         icount += GetZoneCount(child, ZoneType.HeadRow);
                     if (child.IsFootRow)
                         icount += GetZoneCount(child, ZoneType.FootRow);
+                    if (child.IsPageRow)
+                        icount += GetZoneCount(child, ZoneType.PageRow);
+                    if (child.IsTableRow)
+                        icount += GetZoneCount(child, ZoneType.TableRow);
                     act(child.ChildRow);
                 }
             };
@@ -660,7 +664,8 @@ namespace BralaFen.Business
             Zone zn = GetZone(zone.ID);
             if (zn != null)
             {
-                zn = zone;
+                List<Zone> list = zn.GetParentZone()?.ChildRow ?? myReportDesignerData.Zones;
+                list[list.IndexOf(zn)] = zone;
             }
         }
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using unvell.ReoGrid;
 using unvell.ReoGrid.CellTypes;
@@ -51,9 +52,9 @@ namespace BralaFen.Details
 		{
 			if (listView.SelectedItems.Count > 0)
 			{
-                // Items read "Caption [$Name]", so splitting on spaces gives the caption first and
-                // the bracketed field last; a caption containing spaces yields more parts.
-                this.SetCellData(this.Cell, listView.SelectedItems[0].Text.Split(new[] { ' ' }));
+                // Items read "Caption [$Name]", so splitting at the last space gives the caption
+                // first, spaces and all, and the bracketed field last.
+                this.SetCellData(this.Cell, Regex.Split(listView.SelectedItems[0].Text, " (?=[^ ]*$)"));
                 PullUp();
 			}
 			

@@ -88,13 +88,16 @@ namespace BralaFen.Forms
 
         private void radio且_CheckedChanged(object sender, EventArgs e)
         {
-            _zone.dataFilter.FilterIsAnd = radio且.Checked;
+            // Before a main row has been clicked there is no zone to write to.
+            if (_zone != null)
+                _zone.dataFilter.FilterIsAnd = radio且.Checked;
         }
 
         private void radio或_CheckedChanged(object sender, EventArgs e)
         {
             // Both handlers read radio且, so whichever button changes, FilterIsAnd follows radio且.
-            _zone.dataFilter.FilterIsAnd = radio且.Checked;
+            if (_zone != null)
+                _zone.dataFilter.FilterIsAnd = radio且.Checked;
         }
     }
 }

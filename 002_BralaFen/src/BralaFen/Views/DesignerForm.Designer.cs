@@ -521,8 +521,10 @@ namespace BralaFen.Views
 
                     if (e.Width > orignWidth)
                     {
-                        currentWidth = e.Width - orignWidth;
+                        //拖动的列最多加上右侧列的全部宽度
+                        currentWidth = Math.Min(e.Width - orignWidth, sheet.ColumnHeaders[nextColIndex].Width);
                         lastMoveWidth = (ushort)(sheet.ColumnHeaders[nextColIndex].Width - currentWidth);
+                        sheet.ColumnHeaders[e.Index].Width = (ushort)(orignWidth + currentWidth);
                     }
                     else
                     {
@@ -533,7 +535,7 @@ namespace BralaFen.Views
                     sheet.ColumnHeaders[nextColIndex].Width = (ushort)lastMoveWidth;
                     //重设拖动列的列宽值
                     htList[nextColIndex] = lastMoveWidth;
-                    htList[e.Index] = e.Width;
+                    htList[e.Index] = sheet.ColumnHeaders[e.Index].Width;
 
                     haveMoveColWidth = true;
                 }
@@ -1630,7 +1632,7 @@ namespace BralaFen.Views
                 if ((ht != null))
                 {
                     sheet.DeleteRows(ht.ID, 1);
-                    zoneHelper.DelTempZoneRow(destrow);
+                    zoneHelper.DelTempZoneRow(ht.ID);
                 }
                 #endregion
             }

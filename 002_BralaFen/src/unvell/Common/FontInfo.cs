@@ -97,8 +97,8 @@ namespace unvell.Common
 
 		public override int GetHashCode()
 		{
-			// Size and style are truncated to int before being combined.
-			return fontFamilyInfo.GetHashCode() ^ (int)size ^ (int)style;
+			// Built from what Equals compares: the name without case, size truncated to int, style.
+			return StringComparer.CurrentCultureIgnoreCase.GetHashCode(Name) ^ (int)size ^ (int)style;
 		}
 	}
 }
