@@ -52,9 +52,9 @@ namespace BralaFen.Business
                 string path = Path.Combine(QDPath.GetBaseDirectory(_parameterClass?.BaseZyPath), "设计器数据源.xml");
                 if (File.Exists(path))
                 {
-                    XElement judge = XElement.Load(path);
-                    IEnumerable<XElement> info = judge.Elements("ViewDataSource");
-                    foreach (XElement xe in info)
+                    XElement root = XElement.Load(path);
+                    IEnumerable<XElement> elements = root.Elements("ViewDataSource");
+                    foreach (XElement xe in elements)
                     {
                         if (!IsShowDataSource(xe))
                             continue;

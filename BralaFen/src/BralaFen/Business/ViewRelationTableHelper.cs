@@ -14,7 +14,7 @@ namespace BralaFen.Business
     {
         private static bool _loaded { get; set; }
 
-        private static List<ViewTableRelation> _viewDataSources { get; set; }
+        private static List<ViewTableRelation> _viewTableRelations { get; set; }
 
         /// <summary>
         /// The file is read only once per process. Errors or a missing file leave an empty list,
@@ -28,24 +28,24 @@ namespace BralaFen.Business
                 LoadConfigData();
                 _loaded = true;
             }
-            return _viewDataSources;
+            return _viewTableRelations;
         }
         private static void LoadConfigData()
         {
             try
             {
-                _viewDataSources = new List<ViewTableRelation>();
+                _viewTableRelations = new List<ViewTableRelation>();
                 // Unlike the data-source file, this path comes from App.BasePath, and no version
                 // filtering is applied.
                 string path = Path.Combine(QDPath.GetBaseDirectory(App.BasePath), "主从表关系.xml");
                 if (File.Exists(path))
                 {
-                    XElement judge = XElement.Load(path);
-                    IEnumerable<XElement> info = judge.Elements("ViewDataSource");
-                    foreach (XElement xe in info)
+                    XElement root = XElement.Load(path);
+                    IEnumerable<XElement> elements = root.Elements("ViewDataSource");
+                    foreach (XElement xe in elements)
                     {
                         ViewTableRelation addItem = new ViewTableRelation();
-                        _viewDataSources.Add(addItem);
+                        _viewTableRelations.Add(addItem);
                         FillViewData(xe, addItem);
                     }
                 }

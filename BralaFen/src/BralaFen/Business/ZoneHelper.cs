@@ -349,7 +349,7 @@ namespace BralaFen.Business
         /// 插入临时新行
         /// </summary>
         /// <param name="index"></param>
-        public void InsetTempZoneRow(int index)
+        public void InsertTempZoneRow(int index)
         {
             // A placeholder row with no Zone. Lookups that use p.Zone.ID without a null check will
             // throw while it is in the list.

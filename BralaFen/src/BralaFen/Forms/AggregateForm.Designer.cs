@@ -26,7 +26,7 @@ namespace BralaFen.Forms
             this.label3 = new System.Windows.Forms.Label();
             this.jTotalType = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.button3 = new System.Windows.Forms.Button();
+            this.jReset = new System.Windows.Forms.Button();
             this.jName = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.jOk = new System.Windows.Forms.Button();
@@ -46,7 +46,7 @@ namespace BralaFen.Forms
             this.groupBox1.Controls.Add(this.label3);
             this.groupBox1.Controls.Add(this.jTotalType);
             this.groupBox1.Controls.Add(this.label2);
-            this.groupBox1.Controls.Add(this.button3);
+            this.groupBox1.Controls.Add(this.jReset);
             this.groupBox1.Controls.Add(this.jName);
             this.groupBox1.Controls.Add(this.label1);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
@@ -142,15 +142,15 @@ namespace BralaFen.Forms
             this.label2.TabIndex = 3;
             this.label2.Text = "公式：";
             // 
-            // button3
+            // jReset
             // 
-            this.button3.Location = new System.Drawing.Point(294, 21);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(41, 23);
-            this.button3.TabIndex = 2;
-            this.button3.Text = "重置";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.jReset.Location = new System.Drawing.Point(294, 21);
+            this.jReset.Name = "jReset";
+            this.jReset.Size = new System.Drawing.Size(41, 23);
+            this.jReset.TabIndex = 2;
+            this.jReset.Text = "重置";
+            this.jReset.UseVisualStyleBackColor = true;
+            this.jReset.Click += new System.EventHandler(this.jReset_Click);
             // 
             // jName
             // 
@@ -177,7 +177,7 @@ namespace BralaFen.Forms
             this.jOk.TabIndex = 1;
             this.jOk.Text = "确定";
             this.jOk.UseVisualStyleBackColor = true;
-            this.jOk.Click += new System.EventHandler(this.button1_Click);
+            this.jOk.Click += new System.EventHandler(this.jOk_Click);
             // 
             // jCancel
             // 
@@ -188,7 +188,7 @@ namespace BralaFen.Forms
             this.jCancel.TabIndex = 2;
             this.jCancel.Text = "取消";
             this.jCancel.UseVisualStyleBackColor = true;
-            this.jCancel.Click += new System.EventHandler(this.button2_Click);
+            this.jCancel.Click += new System.EventHandler(this.jCancel_Click);
             // 
             // AggregateForm
             // 
@@ -214,7 +214,7 @@ namespace BralaFen.Forms
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button jOk;
         private System.Windows.Forms.Button jCancel;
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button jReset;
         private System.Windows.Forms.TextBox jName;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label3;

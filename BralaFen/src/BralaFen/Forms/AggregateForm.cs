@@ -23,7 +23,7 @@ namespace BralaFen.Forms
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void jOk_Click(object sender, EventArgs e)
         {
             // Aggregate is left untouched unless every check passes.
             if (!IsValid()) return;
@@ -125,12 +125,12 @@ namespace BralaFen.Forms
             return flag;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void jCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void jReset_Click(object sender, EventArgs e)
         {
             RefreshName();
         }

@@ -24,7 +24,7 @@ namespace BralaFen.Forms
         private System.Windows.Forms.Button btnFilter;
         private System.Windows.Forms.Button btnFuncContent;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button btnSelctFunc;
+        private System.Windows.Forms.Button btnSelectFunc;
         private System.Windows.Forms.TextBox txtFuncFilter;
         private System.Windows.Forms.Button btnCancelFilter;
         private System.Windows.Forms.SplitContainer splitContainer1;
@@ -83,7 +83,7 @@ namespace BralaFen.Forms
             this.btnFilter = new System.Windows.Forms.Button();
             this.btnFuncContent = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
-            this.btnSelctFunc = new System.Windows.Forms.Button();
+            this.btnSelectFunc = new System.Windows.Forms.Button();
             this.txtFuncFilter = new System.Windows.Forms.TextBox();
             this.btnCancelFilter = new System.Windows.Forms.Button();
             this.tabPage1 = new System.Windows.Forms.TabPage();
@@ -300,7 +300,7 @@ namespace BralaFen.Forms
             this.panel4.Controls.Add(this.btnFilter);
             this.panel4.Controls.Add(this.btnFuncContent);
             this.panel4.Controls.Add(this.label2);
-            this.panel4.Controls.Add(this.btnSelctFunc);
+            this.panel4.Controls.Add(this.btnSelectFunc);
             this.panel4.Controls.Add(this.txtFuncFilter);
             this.panel4.Controls.Add(this.btnCancelFilter);
             this.panel4.Dock = System.Windows.Forms.DockStyle.Top;
@@ -338,15 +338,15 @@ namespace BralaFen.Forms
             this.label2.TabIndex = 2;
             this.label2.Text = "函数名称:";
             // 
-            // btnSelctFunc
+            // btnSelectFunc
             // 
-            this.btnSelctFunc.Location = new System.Drawing.Point(141, 39);
-            this.btnSelctFunc.Name = "btnSelctFunc";
-            this.btnSelctFunc.Size = new System.Drawing.Size(45, 23);
-            this.btnSelctFunc.TabIndex = 6;
-            this.btnSelctFunc.Text = "选择";
-            this.btnSelctFunc.UseVisualStyleBackColor = true;
-            this.btnSelctFunc.Click += new System.EventHandler(this.btnSelctFunc_Click);
+            this.btnSelectFunc.Location = new System.Drawing.Point(141, 39);
+            this.btnSelectFunc.Name = "btnSelectFunc";
+            this.btnSelectFunc.Size = new System.Drawing.Size(45, 23);
+            this.btnSelectFunc.TabIndex = 6;
+            this.btnSelectFunc.Text = "选择";
+            this.btnSelectFunc.UseVisualStyleBackColor = true;
+            this.btnSelectFunc.Click += new System.EventHandler(this.btnSelctFunc_Click);
             // 
             // txtFuncFilter
             // 

@@ -23,7 +23,7 @@ namespace BralaFen.Forms
         List<Zone> ZoneList;
 
         /// <summary>
-        /// Only true while txtExp has focus, so text set from code (cell activation, CleraExp) is
+        /// Only true while txtExp has focus, so text set from code (cell activation, ClearExp) is
         /// not written back to the sheet. Handlers that append text from code call EditActiveCell
         /// themselves.
         /// </summary>
@@ -124,7 +124,7 @@ namespace BralaFen.Forms
         /// <summary>
         /// 清空公式
         /// </summary>
-        public void CleraExp()
+        public void ClearExp()
         {
             txtExp.Text = "";
         }
@@ -544,8 +544,8 @@ namespace BralaFen.Forms
             if (this.cellPosition.Col == 0) return;
 
             // Writes "[Name]" straight to the cell, replacing its content. txtExp is not used.
-            string filedText = string.Format("[{0}]", jAggregates.SelectedNode.Text);
-            _DesignerForm.EditActiveCell(this.cellPosition, filedText);
+            string fieldText = string.Format("[{0}]", jAggregates.SelectedNode.Text);
+            _DesignerForm.EditActiveCell(this.cellPosition, fieldText);
         }
 
         #endregion

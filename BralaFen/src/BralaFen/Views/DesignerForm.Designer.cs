@@ -586,7 +586,7 @@ namespace BralaFen.Views
             haveMoveLastColWidth = false;
         }
 
-        private void RestColList()
+        private void ResetColList()
         {
             this.TopColWidthList.Clear();
             var sheet = reoTop.CurrentWorksheet;
@@ -614,7 +614,7 @@ namespace BralaFen.Views
         /// </summary>
         private void ResetInsertColWidth(Worksheet sheet, string type, int cellnum)
         {
-            RestColList();
+            ResetColList();
             double currentWidthTotal = 0;
             int colindex = sheet.FocusPos.Col;
             int pageWidth = sheet.ColumnHeaders.Sum(p => p.Width);
@@ -932,8 +932,8 @@ namespace BralaFen.Views
                     sheet.SetRangeBorders(i, addCol, 1, 1, BorderPositions.Top, rangeBorderStyleTop);
                     RangeBorderStyle rangeBorderStyleLeft = (RangeBorderStyle)alrsleft[i];
                     sheet.SetRangeBorders(i, addCol, 1, 1, BorderPositions.Left, rangeBorderStyleLeft);
-                    RangeBorderStyle rangeBorderStyleRighe = (RangeBorderStyle)alrsrigh[i];
-                    sheet.SetRangeBorders(i, addCol, 1, 1, BorderPositions.Right, rangeBorderStyleRighe);
+                    RangeBorderStyle rangeBorderStyleRight = (RangeBorderStyle)alrsrigh[i];
+                    sheet.SetRangeBorders(i, addCol, 1, 1, BorderPositions.Right, rangeBorderStyleRight);
                 }
                 ResetInsertColWidth(sheet, "before", 1);
             }
@@ -1021,7 +1021,7 @@ namespace BralaFen.Views
             sheet.InsertRows(curRow, 1);
             sheet.RowHeaders[curRow].IsAutoHeight = false;
             sheet.Cells[curRow, 0].Tag = zone;
-            CellRangMerged(sheet, firstCell, false, curRow);
+            CellRangeMerged(sheet, firstCell, false, curRow);
             sheet.SetCellData(curRow, 0, cText);
             ResetSheetRow();
             addRow = sheet.RowCount - 1; //最后一行为要增加的
@@ -1038,8 +1038,8 @@ namespace BralaFen.Views
                 sheet.SetRangeBorders(addRow, i, 1, 1, BorderPositions.Top, rangeBorderStyleTop);
                 RangeBorderStyle rangeBorderStyleLeft = (RangeBorderStyle)alrsleft[i];
                 sheet.SetRangeBorders(addRow, i, 1, 1, BorderPositions.Left, rangeBorderStyleLeft);
-                RangeBorderStyle rangeBorderStyleRighe = (RangeBorderStyle)alrsrigh[i];
-                sheet.SetRangeBorders(addRow, i, 1, 1, BorderPositions.Right, rangeBorderStyleRighe);
+                RangeBorderStyle rangeBorderStyleRight = (RangeBorderStyle)alrsrigh[i];
+                sheet.SetRangeBorders(addRow, i, 1, 1, BorderPositions.Right, rangeBorderStyleRight);
             }
 
             // 将前插行的高度调整到25,以便查看
@@ -1068,7 +1068,7 @@ namespace BralaFen.Views
             sheet.RowHeaders[insertRow].IsAutoHeight = false;
             sheet.Cells[insertRow, 0].Tag = zone;
             sheet.Cells[insertRow, 0].Style = sheet.Cells[curRow, 0].Style; //为了让前序相同的样式
-            CellRangMerged(sheet, firstCell, true, curRow);
+            CellRangeMerged(sheet, firstCell, true, curRow);
             sheet.SetCellData(insertRow, 0, cText);
             ResetSheetRow();
             //取表内数据占得列数
@@ -1088,7 +1088,7 @@ namespace BralaFen.Views
                 MainWorkSheet_RowsHeightChanged(reoMain.CurrentWorksheet, null);
         }
 
-        private void CellRangMerged(Worksheet sheet, Cell cell, bool isNext, int row, int AddRowNum = 1)
+        private void CellRangeMerged(Worksheet sheet, Cell cell, bool isNext, int row, int AddRowNum = 1)
         {
             int EndRow = 0;
             int StartRow = 0;
@@ -1459,8 +1459,8 @@ namespace BralaFen.Views
             var sheet = _currentReogrid.CurrentWorksheet;
             var curRow = sheet.FocusPos.Row;
             var tag = sheet.Cells[curRow, 0].Tag as JaltaDex.Model.ZoneRow;
-            var sql = tag?.Zone?.SourceName;
-            if (string.IsNullOrEmpty(sql)) return;
+            var sourceName = tag?.Zone?.SourceName;
+            if (string.IsNullOrEmpty(sourceName)) return;
             if (tag?.ZoneType == JaltaDex.Model.ZoneType.MainRow)
             {
                 using (var zoneFrm = new RangeForm())
@@ -1481,13 +1481,13 @@ namespace BralaFen.Views
 
                             if (htHeadRow == null)
                             {
-                                destrow = GetGetZoneRowID(sheet, curRow);
+                                destrow = GetZoneRowID(sheet, curRow);
                                 sheet.InsertRows(destrow, 1);
                                 sheet.SetCellData(destrow, 0, zoneHelper.GetRowName(tag.Zone, "标题"));
                                 var ht = zoneHelper.AddDataRow(tag.Zone, JaltaDex.Model.ZoneType.HeadRow);
                                 sheet.Cells[destrow, 0].Tag = ht;
                                 sheet.Cells[destrow, 0].Style = sheet.Cells[curRow, 0].Style; //为了让相同的样式
-                                zoneHelper.InsetTempZoneRow(destrow);
+                                zoneHelper.InsertTempZoneRow(destrow);
                             }
                             else
                             {
@@ -1529,13 +1529,13 @@ namespace BralaFen.Views
                         SetZoneRowSheet(sheet, tag.Zone, JaltaDex.Model.ZoneType.FootRow);
 
                         //数据来源发生变化更新带区，修改表中变量的表达式
-                        if (sql != tag.Zone.SourceName)
-                            ClearMailCellData(sheet, tag.Zone);
+                        if (sourceName != tag.Zone.SourceName)
+                            ClearMainCellData(sheet, tag.Zone);
                         ResetZoneRows(tag.Zone);
 
                         ResetSheetCell();
 
-                        SetMainRowHeigh();
+                        SetMainRowHeight();
 
                     }
                 }
@@ -1564,7 +1564,7 @@ namespace BralaFen.Views
                 tag.Zone = zone;
             }
         }
-        private int RangEndRow(Worksheet sheet, int rowid)
+        private int RangeEndRow(Worksheet sheet, int rowid)
         {
             int future = rowid;
             var cell = sheet.GetCell(rowid, 0);
@@ -1613,7 +1613,7 @@ namespace BralaFen.Views
                     sheet.RowHeaders[destrow].IsAutoHeight = false;
                     var zoneTag = zoneHelper.AddDataRow(zone, zoneType);
                     sheet.Cells[destrow, 0].Tag = zoneTag;
-                    zoneHelper.InsetTempZoneRow(destrow);
+                    zoneHelper.InsertTempZoneRow(destrow);
                 }
                 else
                 {
@@ -1707,7 +1707,7 @@ namespace BralaFen.Views
         {
             var sheet = _currentReogrid.CurrentWorksheet;
             var curRow = sheet.FocusPos.Row;
-            var endRow = RangEndRow(sheet, sheet.FocusPos.Row);
+            var endRow = RangeEndRow(sheet, sheet.FocusPos.Row);
             var destRow = endRow;
             var tag = zoneHelper.FindZoneRow(sheet.FocusPos.Row);
             if (tag == null) return;
@@ -1805,7 +1805,7 @@ namespace BralaFen.Views
         /// <summary>
         /// 将行号转换为原合并单元格的开始行号
         /// </summary>
-        private int GetGetZoneRowID(Worksheet sheet, int rowid)
+        private int GetZoneRowID(Worksheet sheet, int rowid)
         {
             var future = rowid;
             var cell = sheet.Cells[rowid, 0];
@@ -1943,8 +1943,8 @@ namespace BralaFen.Views
             {
                 删除带区toolStripMenuItem.Enabled = false;
 
-                var sql = tag?.Zone?.SourceName;
-                if (string.IsNullOrEmpty(sql))
+                var sourceName = tag?.Zone?.SourceName;
+                if (string.IsNullOrEmpty(sourceName))
                 {
                     带区属性toolStripMenuItem.Enabled = false;
                 }
@@ -1999,14 +1999,14 @@ namespace BralaFen.Views
             _EditFieldForm.ActiveCell(zoneRow);
             //数据来源发生变化更新带区，修改表中变量的表达式
             if (oldSource != SourceName)
-                ClearMailCellData(sheet, zoneRow.Zone);
+                ClearMainCellData(sheet, zoneRow.Zone);
             ResetZoneRows(zoneRow.Zone);
             ResetSheetCell();
         }
         /// <summary>
         /// 将关联当带区游离表中的的格式代码清除，保持向带区中换数据源中的字段系统才不会报错
         /// </summary>
-        private void ClearMailCellData(Worksheet sheet, JaltaDex.Model.Zone zone)
+        private void ClearMainCellData(Worksheet sheet, JaltaDex.Model.Zone zone)
         {
             for (int i = 0; i < sheet.RowCount; i++)
             {
@@ -2020,7 +2020,7 @@ namespace BralaFen.Views
                     }
                 }
             }
-            _EditFieldForm.CleraExp();
+            _EditFieldForm.ClearExp();
         }
 
         private void SetMainCellWrap(ReoGridControl _reogrid = null)
@@ -2073,7 +2073,7 @@ namespace BralaFen.Views
         /// <summary>
         /// 重设高刷新显示
         /// </summary>
-        private void SetMainRowHeigh()
+        private void SetMainRowHeight()
         {
             var sheet = _currentReogrid.CurrentWorksheet;
             for (int i = 0; i < sheet.Rows; i++)
@@ -2289,7 +2289,7 @@ namespace BralaFen.Views
                             Sheet.Cells[i, 0].Style = Sheet.Cells[curRow, 0].Style; //为了让前序相同的样式
                             Sheet.SetCellData(i, 0, cText);
                         }
-                        CellRangMerged(Sheet, firstCell, true, curRow, insertform.SetRowNum);
+                        CellRangeMerged(Sheet, firstCell, true, curRow, insertform.SetRowNum);
                         ResetSheetRow();
                         //取表内数据占得列数
                         for (int i = Sheet.FocusPos.Col; i < Sheet.Columns; i++)
