@@ -65,10 +65,9 @@ namespace BralaFen.Business
         /// </summary>
         private List<string> MethodList = new List<string>();
         private bool IsHideZone = false;
-        private bool IsTotleCell = false;
-        private string TotleName = string.Empty;
-        private string jss = string.Empty;
-        private int TotleNumber = 1;
+        private bool IsTotalCell = false;
+        private string TotalName = string.Empty;
+        private int TotalNumber = 1;
 
         /// <summary>
         /// 构造
@@ -117,7 +116,7 @@ namespace BralaFen.Business
             AddReportPage(root);
             // Totals from the stored aggregates are added after the page is built, because their
             // Evaluator reads band names that Dataht only holds once the data bands are written.
-            AddDicTotle();
+            AddDicTotal();
             // The script is written only when the loop met no rich text cell; _IsRichText is set
             // during AddReportPage, so this check must come after it.
             if (!_IsRichText)
@@ -141,37 +140,37 @@ namespace BralaFen.Business
                     // the end of the script class when the script ends with a class inside a
                     // namespace; a script with fewer than two closing braces makes this index -1
                     // and Substring throws.
-                    int num1 = script.LastIndexOf("}", script.LastIndexOf("}") - 1);
+                    int classEnd = script.LastIndexOf("}", script.LastIndexOf("}") - 1);
 
-                    string strT1 = script.Substring(0, num1);
-                    string strT2 = script.Substring(num1);
-                    scriptTxt = strT1;
+                    string head = script.Substring(0, classEnd);
+                    string tail = script.Substring(classEnd);
+                    scriptTxt = head;
                     foreach (string s in MethodList)
                     {
                         scriptTxt += s;
                     }
-                    scriptTxt += strT2;
+                    scriptTxt += tail;
                 }
 
                 if (IsHideZone)
                 {
                     // The added handler uses Regex, so the using line is put at the very start
                     // when it is not there yet.
-                    int num1 = scriptTxt.IndexOf("using System.Text.RegularExpressions;");
-                    if (num1 == -1)
+                    int usingIndex = scriptTxt.IndexOf("using System.Text.RegularExpressions;");
+                    if (usingIndex == -1)
                     {
                         scriptTxt = scriptTxt.Insert(0, "using System.Text.RegularExpressions;");
                     }
                     
                     // The brace position is found again on the text changed above, since adding
                     // methods and the using line moves every index.
-                    int num2 = scriptTxt.LastIndexOf("}", scriptTxt.LastIndexOf("}") - 1);
-                    string strT3 = scriptTxt.Substring(0, num2);
-                    string strT4 = scriptTxt.Substring(num2);
+                    int classEnd = scriptTxt.LastIndexOf("}", scriptTxt.LastIndexOf("}") - 1);
+                    string head = scriptTxt.Substring(0, classEnd);
+                    string tail = scriptTxt.Substring(classEnd);
 
-                    scriptTxt = strT3;
+                    scriptTxt = head;
                     scriptTxt += OnAfterDataEvent;
-                    scriptTxt += strT4;
+                    scriptTxt += tail;
                 }
 
 
@@ -262,12 +261,12 @@ namespace BralaFen.Business
         }
 
         //合计
-        private void AddDicTotle()
+        private void AddDicTotal()
         {
             foreach (jAggregate aggregate in _myReportDesignerData.Aggregates)
             {
-                XElement xTotle = AddChildElement(_dicReportDictionary, "Total");
-                AssignPropertiesForTotal(xTotle, aggregate);
+                XElement xTotal = AddChildElement(_dicReportDictionary, "Total");
+                AssignPropertiesForTotal(xTotal, aggregate);
             }
         }
         /// <summary>
@@ -297,7 +296,7 @@ namespace BralaFen.Business
             totalElement.SetAttributeValue("PrintOn", aggregate.PrintOn);
         }
 
-        private void AddAttributeByEachType(Type t, XElement tableDataSource, object dataSource)
+        private void AddAttributeByEachType(Type t, XElement element, object dataSource)
         {
             PropertyInfo[] ps = t.GetProperties();
             foreach (var p in ps)
@@ -308,7 +307,7 @@ namespace BralaFen.Business
                 // Columns is written as child elements by the caller, so it is left out here;
                 // properties whose value is null are not written at all.
                 if( value != null && name!= "Columns")
-                    AddAttribute(tableDataSource, name, value);
+                    AddAttribute(element, name, value);
             }
         }
 
@@ -387,8 +386,8 @@ namespace BralaFen.Business
             for (int i = 0; i < vCurrentWorksheet.Rows; i++)
             {
                 string text = (vCurrentWorksheet.GetCellData(i, 0) ?? "").ToString();
-                string text2 = text.Split('_').LastOrDefault();
-                bool isKeepTitle = text == text2 && text.Contains("标题");//标题不需要分数据区
+                string suffix = text.Split('_').LastOrDefault();
+                bool isKeepTitle = text == suffix && text.Contains("标题");//标题不需要分数据区
                 var rowHeight = vCurrentWorksheet.GetRowHeight(i);
                 var zonerow = _myReportDesignerData.ZoneRows.Find(p => p.ID == i);
                 ZoneRow zoneRow;
@@ -405,15 +404,15 @@ namespace BralaFen.Business
                     AddReportSummaryBand(reportPage, vCurrentWorksheet, "表统", ref i);
                 }
                 //没有子项的一种数据的描述,子项都是用"!"打头
-                else if (text2.Contains("标题") || (string.IsNullOrEmpty(text2) && string.IsNullOrEmpty(zonerow.Zone.Name)))
+                else if (suffix.Contains("标题") || (string.IsNullOrEmpty(suffix) && string.IsNullOrEmpty(zonerow.Zone.Name)))
                 {
                     zoneRow = _myReportDesignerData.ZoneRows.Find(p => p.Zone?.ID == zonerow.Zone.ID && p.ZoneType == ZoneType.MainRow);
                     i = zoneRow.ID;
-                    AddDataBand1(zonerow, reportPage, vCurrentWorksheet, ref i);
+                    AddDataBand(zonerow, reportPage, vCurrentWorksheet, ref i);
                 }
                 else if (!string.IsNullOrEmpty(text) && zonerow.ZoneType == ZoneType.MainRow)
                 {
-                    AddDataBand1(zonerow, reportPage, vCurrentWorksheet, ref i);
+                    AddDataBand(zonerow, reportPage, vCurrentWorksheet, ref i);
                 }
             }
 
@@ -423,12 +422,12 @@ namespace BralaFen.Business
             }
         }
 
-        private void AddDataBand1(ZoneRow zonerow, XElement reportPage, Worksheet currentWorksheet, ref int rowNumber)
+        private void AddDataBand(ZoneRow zonerow, XElement reportPage, Worksheet currentWorksheet, ref int rowNumber)
         {
             if (zonerow == null) return;
             // The starting row is copied because rowNumber moves forward as text rows, child zones
             // and footer rows are used, while zone lookups below must still use the first row.
-            int _rowNumber = rowNumber;
+            int startRow = rowNumber;
 
             var rowHeight = currentWorksheet.GetRowHeight(rowNumber);
             XElement vDataBand = AddChildElement(reportPage, "DataBand");
@@ -441,7 +440,7 @@ namespace BralaFen.Business
             AddAttribute(vDataBand, "Height", (int)rowHeight);
             AddAttribute(vDataBand, "CanGrow", true);
 
-            Zone zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
+            Zone zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == startRow)?.Zone;
             if (zoneInfo != null)
             {
                 if (zoneInfo.从新页开始) AddAttribute(vDataBand, "StartNewPage", true);
@@ -482,7 +481,7 @@ namespace BralaFen.Business
                 }
 
                 //子项明细
-                zoneRow = _myReportDesignerData.ZoneRows.Find(p => p.ID == _rowNumber);
+                zoneRow = _myReportDesignerData.ZoneRows.Find(p => p.ID == startRow);
                 if (zoneRow != null)                {
                     // Child zones are handled in the order of their first row on the sheet, so
                     // nested bands appear in sheet order whatever order ChildRow holds.
@@ -493,7 +492,7 @@ namespace BralaFen.Business
                         if (zoneRow2 != null)
                         {
                             rowNumber = zoneRow2.ID;
-                            AddDataBand1(zoneRow2, vDataBand, currentWorksheet, ref rowNumber);
+                            AddDataBand(zoneRow2, vDataBand, currentWorksheet, ref rowNumber);
                         }
                     }                    
                 }
@@ -550,18 +549,18 @@ namespace BralaFen.Business
             }
         }
 
-        private void AddColumnHeaderBand(XElement vDataBand, Worksheet currentWorksheet, ref int rowNumber)
+        private void AddColumnHeaderBand(XElement reportPage, Worksheet currentWorksheet, ref int rowNumber)
         {
             
             ushort totalHeight = 0;
 
-            XElement vColumnHeaderBand = AddChildElement(vDataBand, "ColumnHeaderBand");
+            XElement vColumnHeaderBand = AddChildElement(reportPage, "ColumnHeaderBand");
             _columnHeaderNumber++;
             AddAttribute(vColumnHeaderBand, "Name", "ColumnHeader" + _columnHeaderNumber);
             AddAttribute(vColumnHeaderBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vColumnHeaderBand, "CanGrow", true);
-            int _rowNumber = rowNumber;
-            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
+            int startRow = rowNumber;
+            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == startRow)?.Zone;
             if (zoneInfo != null)
             {
                 if (zoneInfo.允许跨页断行) AddAttribute(vColumnHeaderBand, "CanBreak", true);                
@@ -591,8 +590,8 @@ namespace BralaFen.Business
             AddAttribute(vColumnFooterBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vColumnFooterBand, "CanGrow", true);
 
-            int rownum = rowNumber;
-            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == rownum)?.Zone;
+            int startRow = rowNumber;
+            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == startRow)?.Zone;
             if (zoneInfo != null)
             {
                 if (zoneInfo.允许跨页断行) AddAttribute(vColumnFooterBand, "CanBreak", true);
@@ -617,13 +616,13 @@ namespace BralaFen.Business
             AddAttribute(vReportSummaryBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vReportSummaryBand, "CanGrow", true);
 
-            int rownum = rowNumber;
-            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == rownum)?.Zone;
+            int startRow = rowNumber;
+            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == startRow)?.Zone;
             if (zoneInfo != null)
             {
                 if (zoneInfo.允许跨页断行) AddAttribute(vReportSummaryBand, "CanBreak", true);
-                var zonerow = _myReportDesignerData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.TableRow).ToList();
-                foreach (var zr in zonerow)
+                var zonerows = _myReportDesignerData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.TableRow).ToList();
+                foreach (var zr in zonerows)
                 {
                     LoadText(vReportSummaryBand, currentWorksheet, zr.ID, "", 0, bandType);
                     totalHeight += currentWorksheet.GetRowHeight(zr.ID);
@@ -639,31 +638,31 @@ namespace BralaFen.Business
         /// <param name="reportPage"></param>
         /// <param name="currentWorksheet"></param>
         /// <param name="rowNumber"></param>
-        private  void AddDataHeaderBand(XElement reportPage, Worksheet currentWorksheet, int rowNumber)
+        private  void AddDataHeaderBand(XElement vDataBand, Worksheet currentWorksheet, int rowNumber)
         {
             ushort totalHeight = 0;
 
-            XElement vColumnHeaderBand = AddChildElement(reportPage, "DataHeaderBand");
+            XElement vDataHeaderBand = AddChildElement(vDataBand, "DataHeaderBand");
             _dataHeaderBandNumber++;
-            AddAttribute(vColumnHeaderBand, "Name", "DataHeader" + _dataHeaderBandNumber);
+            AddAttribute(vDataHeaderBand, "Name", "DataHeader" + _dataHeaderBandNumber);
             // Top is written before totalHeight is summed, so the += below adds 0 plus the fixed 4
             // from the setter.
-            AddAttribute(vColumnHeaderBand, "Top", SumZoneHeight);
+            AddAttribute(vDataHeaderBand, "Top", SumZoneHeight);
             SumZoneHeight += totalHeight;
-            AddAttribute(vColumnHeaderBand, "Width", _myReportDesignerData.ReportWidth);
-            AddAttribute(vColumnHeaderBand, "CanGrow", true);
+            AddAttribute(vDataHeaderBand, "Width", _myReportDesignerData.ReportWidth);
+            AddAttribute(vDataHeaderBand, "CanGrow", true);
             var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == rowNumber)?.Zone;
             if (zoneInfo != null)
             {
-                if (zoneInfo.允许跨页断行) AddAttribute(vColumnHeaderBand, "CanBreak", true);
-                if (zoneInfo.标题每页显示) AddAttribute(vColumnHeaderBand, "RepeatOnEveryPage", true);
+                if (zoneInfo.允许跨页断行) AddAttribute(vDataHeaderBand, "CanBreak", true);
+                if (zoneInfo.标题每页显示) AddAttribute(vDataHeaderBand, "RepeatOnEveryPage", true);
                 var zonerows = _myReportDesignerData.ZoneRows.Where(p => p.Zone?.ID == zoneInfo.ID && p.ZoneType == ZoneType.HeadRow).ToList();
                 foreach (var zr in zonerows)
                 {
-                    LoadText(vColumnHeaderBand, currentWorksheet, zr.ID);
+                    LoadText(vDataHeaderBand, currentWorksheet, zr.ID);
                     totalHeight += currentWorksheet.GetRowHeight(zr.ID);
                 }
-                AddAttribute(vColumnHeaderBand, "Height", totalHeight);
+                AddAttribute(vDataHeaderBand, "Height", totalHeight);
             }
         }
 
@@ -674,11 +673,11 @@ namespace BralaFen.Business
         /// <param name="jZoneInfo"></param>
         /// <param name="currentWorksheet"></param>
         /// <param name="rowNumber"></param>
-        private void AddDataFooterBand(XElement reportPage, Zone jZoneInfo, Worksheet currentWorksheet, ref int rowNumber)
+        private void AddDataFooterBand(XElement vDataBand, Zone jZoneInfo, Worksheet currentWorksheet, ref int rowNumber)
         {
             ushort totalHeight = 0;
 
-            XElement vDataFooterBand = AddChildElement(reportPage, "DataFooterBand");
+            XElement vDataFooterBand = AddChildElement(vDataBand, "DataFooterBand");
             _dataFooterBandNumber++;
             // The footer name uses the zone's DistintID rather than the counter, so it stays fixed
             // for a zone however many bands come before it.
@@ -688,8 +687,8 @@ namespace BralaFen.Business
             AddAttribute(vDataFooterBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vDataFooterBand, "CanGrow", true);
 
-            int _rowNumber = rowNumber;
-            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == _rowNumber)?.Zone;
+            int startRow = rowNumber;
+            var zoneInfo = _myReportDesignerData.ZoneRows.Find(p => p.ID == startRow)?.Zone;
             if (zoneInfo != null)
             {
                 if (zoneInfo.允许跨页断行) AddAttribute(vDataFooterBand, "CanBreak", true);
@@ -714,7 +713,6 @@ namespace BralaFen.Business
         /// <param name="rowHeaderType"></param>
         private void AddDataBandText(XElement vDataBand, Worksheet currentWorksheet, ref int rowNumber,string rowHeaderType = "", double topNum = 0)
         {
-            int num = rowNumber;
             LoadText(vDataBand, currentWorksheet, rowNumber, rowHeaderType,topNum);
 
             // The recursion goes on while the next row has an empty label in column 0, so a block
@@ -737,11 +735,11 @@ namespace BralaFen.Business
             string lines = string.Empty;
 
             //继承自数据区或则页脚
-            XElement vDataBand = reportPage.Elements("DataBand").LastOrDefault()?.Elements("TextObject").LastOrDefault();
+            XElement vLastText = reportPage.Elements("DataBand").LastOrDefault()?.Elements("TextObject").LastOrDefault();
             // The last filler column copies the border of the last text in the last data band, so
             // the filled rows match the data edge.
-            if (vDataBand != null)
-                lines = vDataBand.Attribute("Border.Lines").Value;
+            if (vLastText != null)
+                lines = vLastText.Attribute("Border.Lines").Value;
 
             Action<XElement> actText = xChildBand =>
             {
@@ -767,33 +765,31 @@ namespace BralaFen.Business
                 }
             };
 
-            Func<XElement,XElement> funcChildBand = xColumnFooterBand =>
+            Func<XElement,XElement> funcChildBand = xParentBand =>
             {
-                XElement vColumnFooterBand = AddChildElement(xColumnFooterBand, "ChildBand");
+                XElement vChildBand = AddChildElement(xParentBand, "ChildBand");
                 _ChildNumber++;
-                AddAttribute(vColumnFooterBand, "Name", "Child" + _ChildNumber);
-                AddAttribute(vColumnFooterBand, "Width", _myReportDesignerData.ReportWidth);
-                AddAttribute(vColumnFooterBand, "Height", height);
-                AddAttribute(vColumnFooterBand, "CanGrow", true);
+                AddAttribute(vChildBand, "Name", "Child" + _ChildNumber);
+                AddAttribute(vChildBand, "Width", _myReportDesignerData.ReportWidth);
+                AddAttribute(vChildBand, "Height", height);
+                AddAttribute(vChildBand, "CanGrow", true);
                 // FillUnusedSpace repeats this child band until the page is full, which draws
                 // empty grid rows under the data.
-                AddAttribute(vColumnFooterBand, "FillUnusedSpace", true);
+                AddAttribute(vChildBand, "FillUnusedSpace", true);
 
-                actText(vColumnFooterBand);
-                return  vColumnFooterBand;
+                actText(vChildBand);
+                return  vChildBand;
             } ;
 
             // Filler rows are hung under the page total band when there is one, else under the
             // report total band, else under a new report total band of height 0.
             if (reportPage.Element("ColumnFooterBand") != null)
             {
-                XElement xColumnFooterBand = reportPage.Element("ColumnFooterBand");
-                XElement xChildBand = funcChildBand(xColumnFooterBand);
+                funcChildBand(reportPage.Element("ColumnFooterBand"));
             }
             else  if (reportPage.Element("ReportSummaryBand") != null)
             {
-                XElement xChildBand = reportPage.Element("ReportSummaryBand");
-                XElement cChildBand = funcChildBand(xChildBand);
+                funcChildBand(reportPage.Element("ReportSummaryBand"));
             }            
             else
             {
@@ -805,7 +801,7 @@ namespace BralaFen.Business
                 AddAttribute(vReportSummaryBand, "Top", SumZoneHeight);
                 AddAttribute(vReportSummaryBand, "Height", 0);
                 AddAttribute(vReportSummaryBand, "CanGrow", true);
-                XElement xChildBand = funcChildBand(vReportSummaryBand);
+                funcChildBand(vReportSummaryBand);
             }
         }
 
@@ -868,7 +864,7 @@ namespace BralaFen.Business
         /// <param name="currentWorksheet"></param>
         /// <param name="rowNumber"></param>
         /// <param name="rowHeaderType"></param>
-        private void LoadText(XElement vColumnHeaderBand, Worksheet currentWorksheet, int rowNumber, string rowHeaderType = "", double topNum = 0, string bandType = "")
+        private void LoadText(XElement vBand, Worksheet currentWorksheet, int rowNumber, string rowHeaderType = "", double topNum = 0, string bandType = "")
         {           
             bool isAutoGrow = false;
             bool isGrowToBottom = false;
@@ -916,30 +912,30 @@ namespace BralaFen.Business
                               null ? 0 : currentWorksheet.GetRangeBorders(rowNumber, colNumber, rowNumber, colNumber, BorderPositions.All).NonUniformPos;
 
 
-                Cell cell2 = currentWorksheet.GetCell(rowNumber, colNumber);
+                Cell cell = currentWorksheet.GetCell(rowNumber, colNumber);
                 // An empty cell gets an empty value set on it so that GetCell returns an object to
                 // read style and borders from.
-                if (cell2 == null)
+                if (cell == null)
                 {
                     currentWorksheet.SetCellData(rowNumber, colNumber, "");
-                    cell2 = currentWorksheet.GetCell(rowNumber, colNumber);
+                    cell = currentWorksheet.GetCell(rowNumber, colNumber);
                 }
-                if (cell2 == null)
+                if (cell == null)
                 {
                     continue;
                 }
 
                 ZoneRow zonerow = null;
-                if (cell2.Tag != null)
+                if (cell.Tag != null)
                 {
-                    zonerow = cell2.Tag as ZoneRow;
+                    zonerow = cell.Tag as ZoneRow;
                 }
 
                 var widthCell = currentWorksheet.GetColumnWidth(colNumber);
-                if (cell2.IsMergedCell && currentWorksheet.IsValidCell(rowNumber,colNumber))
+                if (cell.IsMergedCell && currentWorksheet.IsValidCell(rowNumber,colNumber))
                 {
                     widthCell = 0;
-                    Int16 iCount = cell2.GetColspan();
+                    Int16 iCount = cell.GetColspan();
                     for (int k = 0; k < iCount; k++)
                     {
                         widthCell += currentWorksheet.GetColumnWidth(colNumber + k);
@@ -953,7 +949,7 @@ namespace BralaFen.Business
                 }
 
                 //单元格是无效的，不需要处理
-                if (!cell2.IsValidCell)
+                if (!cell.IsValidCell)
                 {
                     // Cells that are not valid still move the left edge on by their width, so
                     // later columns keep their positions.
@@ -961,14 +957,14 @@ namespace BralaFen.Business
                     continue;
                 }
                 string displayText = string.Empty;
-                if (!string.IsNullOrEmpty(cell2.DisplayText)) displayText = cell2.DisplayText.Replace("\n", "");
+                if (!string.IsNullOrEmpty(cell.DisplayText)) displayText = cell.DisplayText.Replace("\n", "");
 
                 //存在富文本对象
                 if (displayText.Contains("[富文本]"))
                 {
                     _IsRichText = true;
 
-                    XElement vRichObject = AddChildElement(vColumnHeaderBand, "RichObject");
+                    XElement vRichObject = AddChildElement(vBand, "RichObject");
                     AddAttribute(vRichObject, "Name", "Rich" + _textObjectNumber);
                     AddAttribute(vRichObject, "Left", totalWidth);
                     if (rowTop > 0) AddAttribute(vRichObject, "Top", rowTop);
@@ -976,7 +972,7 @@ namespace BralaFen.Business
                     AddAttribute(vRichObject, "Height", rowHeight);
 
 
-                    var rangeBorders = currentWorksheet.GetRangeBorders(currentWorksheet.CheckMergedRange(cell2.PositionAsRange), BorderPositions.All);
+                    var rangeBorders = currentWorksheet.GetRangeBorders(currentWorksheet.CheckMergedRange(cell.PositionAsRange), BorderPositions.All);
                     AddAttribute(vRichObject, "Border.Lines", GetBorderLines(rangeBorders));
                     AddAttribute(vRichObject, "CanGrow", "true");
                     AddAttribute(vRichObject, "Text", displayText.Replace("[富文本]", ""));
@@ -988,7 +984,7 @@ namespace BralaFen.Business
                     return;
                 }
 
-                var vTextObject = AddChildElement(vColumnHeaderBand, "TextObject");
+                var vTextObject = AddChildElement(vBand, "TextObject");
                 _textObjectNumber++;
                 string name = "Text" + _textObjectNumber;
                 AddAttribute(vTextObject, "Name", name);
@@ -999,11 +995,9 @@ namespace BralaFen.Business
                     AddAttribute(vTextObject, "Top", rowTop);
                 AddAttribute(vTextObject, "Width", (int)widthCell);
                 AddAttribute(vTextObject, "Height", rowHeight);
-
-                var cellAsRange = currentWorksheet.CheckMergedRange(cell2.PositionAsRange);
-                var rangeBorders2 = currentWorksheet.GetRangeBorders(currentWorksheet.CheckMergedRange(cell2.PositionAsRange), BorderPositions.All);
-                AddAttribute(vTextObject, "Border.Lines", GetBorderLines(rangeBorders2));
-                SetCellText(vTextObject, cell2);
+                var textBorders = currentWorksheet.GetRangeBorders(currentWorksheet.CheckMergedRange(cell.PositionAsRange), BorderPositions.All);
+                AddAttribute(vTextObject, "Border.Lines", GetBorderLines(textBorders));
+                SetCellText(vTextObject, cell);
                 if (zonerow != null)
                 {
                     // Cell level settings win over row level ones; GrowToBottom is set only on a
@@ -1027,17 +1021,17 @@ namespace BralaFen.Business
                 }
                 AddAttribute(vTextObject, "HideZeros", _myReportDesignerData.HideZeros);
                 AddAttribute(vTextObject, "VertMergeText", "");
-                AddAttribute(vTextObject, "HorzAlign", GetHorzAlign(cell2));
-                AddAttribute(vTextObject, "VertAlign", GetVertAlign(cell2));
+                AddAttribute(vTextObject, "HorzAlign", GetHorzAlign(cell));
+                AddAttribute(vTextObject, "VertAlign", GetVertAlign(cell));
 
 
-                string font = cell2.Style.FontName + ", " + cell2.Style.FontSize + "pt";
+                string font = cell.Style.FontName + ", " + cell.Style.FontSize + "pt";
                 string fontStyle = string.Empty;
 
 
-                if (cell2.Style.Bold) fontStyle += "Bold,";
-                if (cell2.Style.Underline) fontStyle += "Underline,";
-                if (cell2.Style.Italic) fontStyle += "Italic,";
+                if (cell.Style.Bold) fontStyle += "Bold,";
+                if (cell.Style.Underline) fontStyle += "Underline,";
+                if (cell.Style.Italic) fontStyle += "Italic,";
                 if (!string.IsNullOrEmpty(fontStyle)) font = font + ", style=" + fontStyle.TrimEnd(',');
                 AddAttribute(vTextObject, "Font", font);
 
@@ -1051,12 +1045,12 @@ namespace BralaFen.Business
         /// </summary>
         /// <param name="TextObject">文本对象</param>
         /// <param name="cell">数据对象</param>
-        private void SetCellText(XElement TextObject, Cell cell)
+        private void SetCellText(XElement textObject, Cell cell)
         {
             string strText = string.Empty;
             if(string.IsNullOrEmpty(cell.DisplayText))
             {
-                AddAttribute(TextObject, "Text", strText);
+                AddAttribute(textObject, "Text", strText);
             }
             else
             {
@@ -1068,21 +1062,21 @@ namespace BralaFen.Business
                     // A total cell with a number format shows the total name in place of its own
                     // text before the Format wrapper is added; the flag is cleared here, so the
                     // generic total block further down is skipped for this cell.
-                    if(IsTotleCell)
+                    if(IsTotalCell)
                     {
-                        strText = TotleName;
-                        IsTotleCell = false;
+                        strText = TotalName;
+                        IsTotalCell = false;
                     }
 
                     // The decimal places become a "0.##" style pattern, for example 2 places gives
                     // "0.##" and 0 places gives "0"; '#' drops trailing zeros, so 2.50 prints as
                     // "2.5".
-                    short num = (cell.DataFormatArgs as NumberDataFormatter.NumberFormatArgs).DecimalPlaces;
+                    short decimalPlaces = (cell.DataFormatArgs as NumberDataFormatter.NumberFormatArgs).DecimalPlaces;
                     string str = "0";
-                    if (num > 0)
+                    if (decimalPlaces > 0)
                     {
                         str += ".";
-                        for (int i = 0; i < num; i++)
+                        for (int i = 0; i < decimalPlaces; i++)
                         {
                             str += "#";
                         }
@@ -1093,12 +1087,12 @@ namespace BralaFen.Business
                     if (!strText.Contains("Format")) strText = "[Format(\"{0:" + str + "}\"," + strText + ")]";
                     if (_myReportDesignerData.HideZeros)
                     {
-                        AddAttribute(TextObject, "HideValue", str);
+                        AddAttribute(textObject, "HideValue", str);
                         // Setting IsHideZone makes AddScript add the shared Text_AfterData handler
                         // and the Regex using line; every number cell with HideZeros on points to
                         // that one handler.
                         IsHideZone = true;
-                        AddAttribute(TextObject, "AfterDataEvent", "Text_AfterData");
+                        AddAttribute(textObject, "AfterDataEvent", "Text_AfterData");
                     }
                     
                 }
@@ -1114,20 +1108,20 @@ namespace BralaFen.Business
                 }
 
                 //合计写大写数字
-                if (IsTotleCell)
+                if (IsTotalCell)
                 {
                     bool isOther = false;
-                    string xs = string.Empty;
+                    string totalText = string.Empty;
                     // An arithmetic total is put in brackets as one expression, so
                     // "[Totle1]+[Totle2]" becomes "[[Totle1]+[Totle2]]"; the ToDaXie branch
-                    // instead wraps the raw TotleName in the call.
-                    if (TotleName.Contains("+") || TotleName.Contains("-") || TotleName.Contains("*") || TotleName.Contains("/"))
+                    // instead wraps the raw TotalName in the call.
+                    if (TotalName.Contains("+") || TotalName.Contains("-") || TotalName.Contains("*") || TotalName.Contains("/"))
                     {
-                        xs = "[" + TotleName + "]";
+                        totalText = "[" + TotalName + "]";
                         isOther = true;
                     }
                     else
-                        xs = TotleName;
+                        totalText = TotalName;
 
                     // A cell that was written as a ToDaXie call keeps that call around the total,
                     // so the amount is still shown in upper case form after the Sum calls are
@@ -1136,16 +1130,16 @@ namespace BralaFen.Business
                     if(regex.IsMatch(strText))
                     {
                         if (isOther)
-                            xs = string.Format("[ToDaXie({0})]", TotleName);
+                            totalText = string.Format("[ToDaXie({0})]", TotalName);
                         else
-                            xs = string.Format("[ToDaXie({0})]", xs);
+                            totalText = string.Format("[ToDaXie({0})]", totalText);
                     }
 
-                    strText = xs;
-                    IsTotleCell = false;
+                    strText = totalText;
+                    IsTotalCell = false;
                 }
 
-                 AddAttribute(TextObject, "Text", strText);
+                 AddAttribute(textObject, "Text", strText);
             }
         }
 
@@ -1155,12 +1149,11 @@ namespace BralaFen.Business
             double top = 0;
             Cell cell = currentWorksheet.GetCell(rowNumber, 0);
             double rowHeight = 0;
-            Cell cellmerge2 = currentWorksheet.GetMergedCellOfRange(cell);
+            Cell mergedCell = currentWorksheet.GetMergedCellOfRange(cell);
             // Rows outside a merged block in column 0 always get Top 0.
             if (cell != null && cell.InsideMergedRange)
             {
-                int mergedTop = cellmerge2.PositionAsRange.Row;
-                for (int i = cellmerge2.PositionAsRange.StartPos.Row; i < rowNumber; i++)
+                for (int i = mergedCell.PositionAsRange.StartPos.Row; i < rowNumber; i++)
                 {
                     rowHeight = currentWorksheet.GetRowHeight(i);
                     top += rowHeight;
@@ -1174,24 +1167,24 @@ namespace BralaFen.Business
         {
             bool isLastRow = false;
             //相应的第一列单元格
-            Cell cell1 = currentWorksheet.GetCell(rowNumber, 0);
-            Cell cell1merge = currentWorksheet.GetMergedCellOfRange(cell1);
+            Cell firstCell = currentWorksheet.GetCell(rowNumber, 0);
+            Cell firstMerged = currentWorksheet.GetMergedCellOfRange(firstCell);
             //相应列的合并单元格
-            Cell cell2 = currentWorksheet.GetCell(rowNumber, colNumber);
-            Cell cell2merge = currentWorksheet.GetMergedCellOfRange(cell2);
+            Cell cell = currentWorksheet.GetCell(rowNumber, colNumber);
+            Cell cellMerged = currentWorksheet.GetMergedCellOfRange(cell);
 
             //判断单元格是否处于合并状态
-            if (cell1.InsideMergedRange)
+            if (firstCell.InsideMergedRange)
             {
-                if (cell2.InsideMergedRange)
+                if (cell.InsideMergedRange)
                 {
                     //两个合并单元格结束行相同
-                    if (cell1merge.PositionAsRange.EndRow == cell2merge.PositionAsRange.EndRow) isLastRow = true;
+                    if (firstMerged.PositionAsRange.EndRow == cellMerged.PositionAsRange.EndRow) isLastRow = true;
                 }
                 else
                 {
                     //结束行是当前行
-                    if (cell1merge.PositionAsRange.EndRow == rowNumber) isLastRow = true;
+                    if (firstMerged.PositionAsRange.EndRow == rowNumber) isLastRow = true;
                 }
             }
             else
@@ -1233,7 +1226,7 @@ namespace BralaFen.Business
             if (!rg1.IsMatch(displayText) && !rg2.IsMatch(displayText)) return;
 
             //函数转成Total元素
-            Func<string, string> SumToTotal = delegate(string jss)
+            Func<string, string> SumToTotal = delegate(string sumCall)
             {
                
 
@@ -1243,14 +1236,14 @@ namespace BralaFen.Business
                 //代表Sum
                 bool isSum = false;
                 bool isSumif = false;
-                if (rg1.IsMatch(jss))
+                if (rg1.IsMatch(sumCall))
                 {
-                    s = rg1.Match(jss).Groups[1].Value;
+                    s = rg1.Match(sumCall).Groups[1].Value;
                     isSum = true;
                 }
-                else if (rg2.IsMatch(jss))
+                else if (rg2.IsMatch(sumCall))
                 {
-                    s = rg2.Match(jss).Groups[1].Value;
+                    s = rg2.Match(sumCall).Groups[1].Value;
                     isSumif = true;
                 }
 
@@ -1264,25 +1257,25 @@ namespace BralaFen.Business
                 // item is always the summed expression and everything in between is the condition.
                 if (isSumif && items.Length < 3) return "";
                 //totle的添加
-                XElement vTotle = AddChildElement(_dicReportDictionary, "Total");
-                // Names come from TotleNumber, which only ever grows during one instance, so
+                XElement vTotal = AddChildElement(_dicReportDictionary, "Total");
+                // Names come from TotalNumber, which only ever grows during one instance, so
                 // Totle1, Totle2 and so on never repeat in the dictionary.
-                name = "Totle" + TotleNumber;
-                AddAttribute(vTotle, "Name", name);
+                name = "Totle" + TotalNumber;
+                AddAttribute(vTotal, "Name", name);
 
-                TotleNumber++;
+                TotalNumber++;
 
                 //记录合计表达式
-                string jss2 = jss;
+                string totalExpression = sumCall;
                 if (isSum)
                 {
-                    jss2 = items[1];
+                    totalExpression = items[1];
                 }
                 else if (isSumif)
                 {
-                    jss2 = items[items.Length - 1];
+                    totalExpression = items[items.Length - 1];
                 }
-                AddAttribute(vTotle, "Expression", jss2);
+                AddAttribute(vTotal, "Expression", totalExpression);
 
                 //表达式
                 if (isSumif)
@@ -1297,18 +1290,18 @@ namespace BralaFen.Business
                     // cut any commas inside them, and single quotes become double quotes so the
                     // report expression gets string literals; "'受理'" becomes "\"受理\"".
                     expression = expression.TrimEnd(',').Replace("'", "\"");
-                    AddAttribute(vTotle, "EvaluateCondition", expression);
+                    AddAttribute(vTotal, "EvaluateCondition", expression);
                 }
 
 
                 //数据来源相关
                 if (Dataht.ContainsKey(items[0]))
                 {
-                    AddAttribute(vTotle, "Evaluator", Dataht[items[0]].ToString());
+                    AddAttribute(vTotal, "Evaluator", Dataht[items[0]].ToString());
                 }
 
 
-                AddAttribute(vTotle, "PrintOn", xAttributeName);
+                AddAttribute(vTotal, "PrintOn", xAttributeName);
 
                 return name;
 
@@ -1366,18 +1359,18 @@ namespace BralaFen.Business
             }
 
 
-            // TotleName keeps the whole cell text with every matched call replaced by "[TotleN]",
+            // TotalName keeps the whole cell text with every matched call replaced by "[TotleN]",
             // for example "[Sum(T1,T1.A)]+1" becomes "[Totle1]+1"; SetCellText reads it in the
-            // next step through the IsTotleCell flag.
-            TotleName = displayText;
+            // next step through the IsTotalCell flag.
+            TotalName = displayText;
             foreach (var key in hash.Keys)
             {
-                TotleName = TotleName.Replace(key.ToString(), "[" + hash[key].ToString() + "]");
+                TotalName = TotalName.Replace(key.ToString(), "[" + hash[key].ToString() + "]");
             }
 
-            // This flag hands TotleName to the next SetCellText call, which clears it; if no cell
+            // This flag hands TotalName to the next SetCellText call, which clears it; if no cell
             // text is written after AddTotal the flag stays set and the next cell is changed.
-            IsTotleCell = true;
+            IsTotalCell = true;
 
         }
         #endregion
@@ -1390,9 +1383,9 @@ namespace BralaFen.Business
             Worksheet topSheet = _myReportDesignerData.TopWorkbook.Worksheets[0];
             for (int i = 0; i < topSheet.Rows; i++)
             {
-                 var cell1 = topSheet.GetMergedCellOfRange(topSheet.GetCell(i, 0));
+                 var labelCell = topSheet.GetMergedCellOfRange(topSheet.GetCell(i, 0));
 
-                text = cell1.DisplayText;
+                text = labelCell.DisplayText;
 
                 switch (text)
                 {
@@ -1437,13 +1430,13 @@ namespace BralaFen.Business
             AddAttribute(vReportTitleBand, "Name", "ReportTitle" + _reportTitleBandNumber);
             AddAttribute(vReportTitleBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vReportTitleBand, "CanGrow", true);
-            int _rowNumber = rowNumber;
+            int startRow = rowNumber;
             AddDataBandText(vReportTitleBand, currentWorksheet, ref rowNumber, "标题");
-            int _rowNumberE = rowNumber;
+            int endRow = rowNumber;
             ushort totalHeight = 0;
 
             //算出总的Height
-            for (int i = _rowNumber; i <= _rowNumberE; i++)
+            for (int i = startRow; i <= endRow; i++)
             {
                 totalHeight += currentWorksheet.GetRowHeight(i);
             }
@@ -1458,12 +1451,12 @@ namespace BralaFen.Business
             AddAttribute(vPageHeaderBand, "Name", "PageHeader" + _pageHeaderBandNumber);
             AddAttribute(vPageHeaderBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vPageHeaderBand, "CanGrow", true);
-            int _rowNumber = rowNumber;
+            int startRow = rowNumber;
             AddDataBandText(vPageHeaderBand, currentWorksheet, ref rowNumber, "页眉");
-            int _rowNumberE = rowNumber;
+            int endRow = rowNumber;
             ushort totalHeight = 0;
 
-           for(int i=_rowNumber;i<=_rowNumberE;i++)
+           for(int i=startRow;i<=endRow;i++)
            {
                totalHeight += currentWorksheet.GetRowHeight(i);
            }
@@ -1481,12 +1474,12 @@ namespace BralaFen.Business
             AddAttribute(vPageHeaderBand, "Name", "PageHeader" + _pageHeaderBandNumber);
             AddAttribute(vPageHeaderBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vPageHeaderBand, "CanGrow", true);
-            int _rowNumber = rowNumber;
+            int startRow = rowNumber;
             AddDataBandText(vPageHeaderBand, currentWorksheet, ref rowNumber, "页眉");
 
             ushort totalHeight = 0;
 
-            for (int i = _rowNumber; i <= rowNumber; i++)
+            for (int i = startRow; i <= rowNumber; i++)
             {
                 totalHeight += currentWorksheet.GetRowHeight(i);
             }
@@ -1500,10 +1493,10 @@ namespace BralaFen.Business
                 AddDataBandText(vPageHeaderBand, currentWorksheet, ref rowNumber, "页眉", totalHeight);               
             }
 
-            int _rowNumberE = rowNumber;
+            int endRow = rowNumber;
             totalHeight = 0;
 
-            for (int i = _rowNumber; i <= _rowNumberE; i++)
+            for (int i = startRow; i <= endRow; i++)
             {
                 totalHeight += currentWorksheet.GetRowHeight(i);
             }
@@ -1573,12 +1566,12 @@ namespace BralaFen.Business
         /// <param name="isA3">是否A3,否则A4</param>
         private void SetReportWidthAndHeight(XElement reportPage, bool landscape, bool isA3)
         {
-            string Direction = landscape ? "横向" : "纵向";
-            string PaperModel = isA3 ? "A3" : "A4";
+            string direction = landscape ? "横向" : "纵向";
+            string paperModel = isA3 ? "A3" : "A4";
 
             // The paper size is looked up by orientation and by A3 or A4; with no matching entry
             // no size attributes are written and the page default is used.
-            var pageset = paperlist.FirstOrDefault(p => p.Direction == Direction && p.ItemName == PaperModel);
+            var pageset = paperlist.FirstOrDefault(p => p.Direction == direction && p.ItemName == paperModel);
             if (pageset != null)
             {
                 AddAttribute(reportPage, "PaperWidth", pageset.PaperWidth);
@@ -1655,8 +1648,8 @@ namespace BralaFen.Business
         private string GetHorzAlign(Cell cell)
         {
             string horzAlign = "";
-            var font = cell.Style;
-            switch (font.HAlign)
+            var style = cell.Style;
+            switch (style.HAlign)
             {
                 case ReoGridHorAlign.Left: horzAlign = "Left"; break;
                 case ReoGridHorAlign.General: horzAlign = "Left"; break;
@@ -1672,8 +1665,8 @@ namespace BralaFen.Business
         private string GetVertAlign(Cell cell)
         {
             string vertAlign = "";
-            var font = cell.Style;
-            switch (font.VAlign)
+            var style = cell.Style;
+            switch (style.VAlign)
             {
                 case ReoGridVerAlign.Top: vertAlign = "Top"; break;
                 case ReoGridVerAlign.General: vertAlign = "Top"; break;
@@ -1729,14 +1722,14 @@ namespace BralaFen.Business
             if (xDic == null) return;
             #region 去除没有用的参数
             string name = "";
-            string jss = string.Empty;
+            string token = string.Empty;
             List<string> delparamList = new List<string>();
             foreach (XElement xParameter in xDic.Elements("Parameter"))
             {
                 name = xParameter.Attribute("Name").Value;
                 // A parameter is kept only when "[Name]" appears somewhere in the document.
-                jss = string.Format("[{0}]", name);
-                if (!xmlStr.Contains(jss))
+                token = string.Format("[{0}]", name);
+                if (!xmlStr.Contains(token))
                 {
                     delparamList.Add(name);
                 }
@@ -1794,9 +1787,9 @@ namespace BralaFen.Business
                     // A column is used when "Table.Column" appears anywhere in the text; this is a
                     // plain substring test, so a longer column name that starts with this one also
                     // keeps it.
-                    jss = name + "." + colName;
+                    token = name + "." + colName;
                     //表达式或插入条码中已经使用
-                    if (xmlStr.Contains(jss)) continue;
+                    if (xmlStr.Contains(token)) continue;
 
                     delcolList.Add(colName);
                 }
@@ -1817,8 +1810,8 @@ namespace BralaFen.Business
                         deltableList.Add(xTableDataSource.Attribute("Name").Value);
                 }
             }
-            var zhi = xDic.Elements("TableDataSource").Where(p => deltableList.Contains(p.Attribute("Name").Value)).ToList();
-            foreach (var x in zhi)
+            var xDelTables = xDic.Elements("TableDataSource").Where(p => deltableList.Contains(p.Attribute("Name").Value)).ToList();
+            foreach (var x in xDelTables)
             {
                 x.Remove();
             }
