@@ -275,11 +275,11 @@ namespace BralaFen.Views
 
             if (htSourceName.Keys.Count == 0)
             {
-                var htZone = zoneRows.Where(p => p.ZoneType == JaltaDex.Model.ZoneType.MainRow).ToList();
-                foreach (var ht in htZone)
+                var mainRows = zoneRows.Where(p => p.ZoneType == JaltaDex.Model.ZoneType.MainRow).ToList();
+                foreach (var row in mainRows)
                 {
-                    if (!htSourceName.ContainsKey(ht?.Zone.SourceName))
-                        htSourceName.Add(ht?.Zone.SourceName, 0);
+                    if (!htSourceName.ContainsKey(row?.Zone.SourceName))
+                        htSourceName.Add(row?.Zone.SourceName, 0);
                 }
             }
 
@@ -629,8 +629,8 @@ namespace BralaFen.Views
                 case "before":
                     if (colindex != 1)
                     {
-                        var yqwidth = sheet.ColumnHeaders[colindex].Width;
-                        diffWidth = pageWidth - yqwidth - lastColWidth - 100;
+                        var focusWidth = sheet.ColumnHeaders[colindex].Width;
+                        diffWidth = pageWidth - focusWidth - lastColWidth - 100;
                         //除去标题列及当前列所有列的重设宽度值
                         sysColWidth = diffWidth / (double)(sheet.ColumnHeaders.Where(p => p.Index <= colindex && p.Index != 0).Count());
                         for (int i = 1; i < sheet.ColumnHeaders.Count() - 1; i++)
@@ -648,13 +648,13 @@ namespace BralaFen.Views
                     else
                     {
                         var oldwidth = sheet.ColumnHeaders[colindex].Width;
-                        var chaiWidth = oldwidth / 2.0;
+                        var halfWidth = oldwidth / 2.0;
                         haveMoveColWidth = false;
-                        sheet.ColumnHeaders[1].Width = (ushort)chaiWidth;
+                        sheet.ColumnHeaders[1].Width = (ushort)halfWidth;
                         haveMoveColWidth = false;
-                        sheet.ColumnHeaders[2].Width = (ushort)chaiWidth;
-                        currentWidthTotal = chaiWidth + chaiWidth;
-                        sheet.ColumnHeaders[colindex].Width = (ushort)(chaiWidth - (currentWidthTotal - oldwidth));
+                        sheet.ColumnHeaders[2].Width = (ushort)halfWidth;
+                        currentWidthTotal = halfWidth + halfWidth;
+                        sheet.ColumnHeaders[colindex].Width = (ushort)(halfWidth - (currentWidthTotal - oldwidth));
                     }
 
                     //标题列只会右侧插入
@@ -754,7 +754,7 @@ namespace BralaFen.Views
         /// </summary>
         private void UpdFirstColWidth()
         {
-            var xpt = new ArrayList();
+            var lengths = new ArrayList();
             //取标题最宽列
             string text = string.Empty;
             var count = reoMain.CurrentWorksheet.Cells.Count();
@@ -767,37 +767,37 @@ namespace BralaFen.Views
                     i++;
                     continue;
                 }
-                var xtext = text.Trim();
-                if (text.Length > xtext.Length)
+                var trimmed = text.Trim();
+                if (text.Length > trimmed.Length)
                 {
-                    int cha = text.Length - xtext.Length;
-                    cha = cha / 5;
-                    int cd = xtext.Length + cha;
-                    xpt.Add(cd);
+                    int indent = text.Length - trimmed.Length;
+                    indent = indent / 5;
+                    int length = trimmed.Length + indent;
+                    lengths.Add(length);
                 }
                 else
                 {
-                    xpt.Add(text.Length);
+                    lengths.Add(text.Length);
                 }
                 i++;
             }
-            xpt.Sort();
+            lengths.Sort();
 
-            if (xpt.Count > 0)
+            if (lengths.Count > 0)
             {
                 //一个汉字等于2个字符
-                int cdNum = (int)xpt[xpt.Count - 1];
-                if (cdNum <= 8)
+                int maxLength = (int)lengths[lengths.Count - 1];
+                if (maxLength <= 8)
                 {
                     //默认宽度为
                     FirstColumnWidth = 100;
                 }
                 else
                 {
-                    int cc = cdNum - 8;
-                    cc = cc * 20;
+                    int extra = maxLength - 8;
+                    extra = extra * 20;
 
-                    FirstColumnWidth = (ushort)(100 + cc);
+                    FirstColumnWidth = (ushort)(100 + extra);
                 }
             }
             else
@@ -858,9 +858,9 @@ namespace BralaFen.Views
         /// </summary>
         private void reoTop_Enter(object sender, EventArgs e)
         {
-            if ((object)_currentReogrid != reoTop)
+            if (_currentReogrid != reoTop)
                 _currentReogrid.CurrentWorksheet.EndEdit(EndEditReason.NormalFinish);
-            _currentReogrid = reoTop; ;
+            _currentReogrid = reoTop;
             MainForm.CurrentReogrid = reoTop;
             _currentWorkSheet = _myReportDesignerData.TopWorkbook.Worksheets.FirstOrDefault();
             MainForm.CurrentWorkSheet = _currentWorkSheet;
@@ -870,9 +870,9 @@ namespace BralaFen.Views
         /// </summary>
         private void reoMain_Enter(object sender, EventArgs e)
         {
-            if ((object)_currentReogrid != reoMain)
+            if (_currentReogrid != reoMain)
                 _currentReogrid.CurrentWorksheet.EndEdit(EndEditReason.NormalFinish);
-            _currentReogrid = reoMain; ;
+            _currentReogrid = reoMain;
             MainForm.CurrentReogrid = reoMain;
             _currentWorkSheet = _myReportDesignerData.MainWorkbook.Worksheets.FirstOrDefault();
             MainForm.CurrentWorkSheet = _currentWorkSheet;
@@ -882,7 +882,7 @@ namespace BralaFen.Views
         /// </summary>
         private void reoFoot_Enter(object sender, EventArgs e)
         {
-            if ((object)_currentReogrid != reoFoot)
+            if (_currentReogrid != reoFoot)
                 _currentReogrid.CurrentWorksheet.EndEdit(EndEditReason.NormalFinish);
             _currentReogrid = reoFoot;
             MainForm.CurrentReogrid = reoFoot;
@@ -1046,7 +1046,7 @@ namespace BralaFen.Views
             sheet.SetRowsHeight(curRow, 1, 25);
 
             //为了刷新设计面板高度
-            if ((object)_currentReogrid == reoTop)
+            if (_currentReogrid == reoTop)
                 TopWorkSheet_RowsHeightChanged(sheet, null);
         }
         /// <summary>
@@ -1082,9 +1082,9 @@ namespace BralaFen.Views
             // 将后插行的高度调整到25,以便查看
             sheet.SetRowsHeight(curCell.Row + 1, 1, 25);
             //刷新设计面板高度
-            if ((object)_currentReogrid == reoTop)
+            if (_currentReogrid == reoTop)
                 TopWorkSheet_RowsHeightChanged(sheet, null);
-            if ((object)_currentReogrid == reoMain)
+            if (_currentReogrid == reoMain)
                 MainWorkSheet_RowsHeightChanged(reoMain.CurrentWorksheet, null);
         }
 
@@ -1174,13 +1174,13 @@ namespace BralaFen.Views
                     }
                 }
 
-                if ((object)_currentReogrid == reoMain)
+                if (_currentReogrid == reoMain)
                 {
                     ResetZoneRows();
                 }
 
                 //为了刷新设计面板高度
-                if ((object)_currentReogrid == reoTop) TopWorkSheet_RowsHeightChanged(sheet, null);
+                if (_currentReogrid == reoTop) TopWorkSheet_RowsHeightChanged(sheet, null);
 
             }
         }
@@ -1474,18 +1474,18 @@ namespace BralaFen.Views
                         //更新带区中相应数据
                         sheet.SetCellData(curRow, 0, zoneHelper.GetRowName(tag.Zone, ""));
                         int destrow = 0;
-                        var htHeadRow = zoneHelper.GetZoneRow(tag.Zone, JaltaDex.Model.ZoneType.HeadRow);
+                        var headRow = zoneHelper.GetZoneRow(tag.Zone, JaltaDex.Model.ZoneType.HeadRow);
                         if (tag.Zone.IsHeadRow)
                         {
                             #region 将标题行显示带区中，没有才新插，否则为修改值
 
-                            if (htHeadRow == null)
+                            if (headRow == null)
                             {
                                 destrow = GetZoneRowID(sheet, curRow);
                                 sheet.InsertRows(destrow, 1);
                                 sheet.SetCellData(destrow, 0, zoneHelper.GetRowName(tag.Zone, "标题"));
-                                var ht = zoneHelper.AddDataRow(tag.Zone, JaltaDex.Model.ZoneType.HeadRow);
-                                sheet.Cells[destrow, 0].Tag = ht;
+                                var headTag = zoneHelper.AddDataRow(tag.Zone, JaltaDex.Model.ZoneType.HeadRow);
+                                sheet.Cells[destrow, 0].Tag = headTag;
                                 sheet.Cells[destrow, 0].Style = sheet.Cells[curRow, 0].Style; //为了让相同的样式
                                 zoneHelper.InsertTempZoneRow(destrow);
                             }
@@ -1501,14 +1501,14 @@ namespace BralaFen.Views
                         else
                         {
                             #region 将标题行从显示带区中删掉
-                            if ((htHeadRow != null))
+                            if ((headRow != null))
                             {
-                                var cell = sheet.Cells[htHeadRow.ID, 0];
+                                var cell = sheet.Cells[headRow.ID, 0];
                                 if (cell.InsideMergedRange)
                                 {
                                     var range = sheet.GetMergedCellOfRange(cell);
-                                    var ef = range.PositionAsRange.Row + range.PositionAsRange.Rows;
-                                    for (int i = ef - 1; i >= range.PositionAsRange.Row; i--)
+                                    var nextRow = range.PositionAsRange.Row + range.PositionAsRange.Rows;
+                                    for (int i = nextRow - 1; i >= range.PositionAsRange.Row; i--)
                                     {
                                         sheet.DeleteRows(i, 1);
                                         zoneHelper.DelTempZoneRow(i);
@@ -1516,8 +1516,8 @@ namespace BralaFen.Views
                                 }
                                 else
                                 {
-                                    sheet.DeleteRows(htHeadRow.ID, 1);
-                                    zoneHelper.DelTempZoneRow(htHeadRow.ID);
+                                    sheet.DeleteRows(headRow.ID, 1);
+                                    zoneHelper.DelTempZoneRow(headRow.ID);
                                 }
                             }
                             #endregion
@@ -1566,14 +1566,14 @@ namespace BralaFen.Views
         }
         private int RangeEndRow(Worksheet sheet, int rowid)
         {
-            int future = rowid;
+            int endRow = rowid;
             var cell = sheet.GetCell(rowid, 0);
             if (cell.InsideMergedRange)
             {
                 var range = sheet.GetMergedCellOfRange(cell);
-                future = range.PositionAsRange.EndRow;
+                endRow = range.PositionAsRange.EndRow;
             }
-            return future;
+            return endRow;
         }
         /// <summary>
         /// 更新带区对应的行
@@ -1600,11 +1600,11 @@ namespace BralaFen.Views
                 name = "表统";
             }
 
-            var ht = zoneHelper.GetZoneRow(zone, zoneType);
+            var zoneRow = zoneHelper.GetZoneRow(zone, zoneType);
             if (sign)
             {
                 #region 将脚注显示带区中，没有才新插，否则为修改值
-                if (ht == null)
+                if (zoneRow == null)
                 {
                     destrow = zoneHelper.GetZoneRowIndexByType(zone, zoneType);
                     sheet.InsertRows(destrow, 1);
@@ -1629,10 +1629,10 @@ namespace BralaFen.Views
             else
             {
                 #region 将脚注行从显示带区中删掉
-                if ((ht != null))
+                if ((zoneRow != null))
                 {
-                    sheet.DeleteRows(ht.ID, 1);
-                    zoneHelper.DelTempZoneRow(ht.ID);
+                    sheet.DeleteRows(zoneRow.ID, 1);
+                    zoneHelper.DelTempZoneRow(zoneRow.ID);
                 }
                 #endregion
             }
@@ -1807,14 +1807,14 @@ namespace BralaFen.Views
         /// </summary>
         private int GetZoneRowID(Worksheet sheet, int rowid)
         {
-            var future = rowid;
+            var startRow = rowid;
             var cell = sheet.Cells[rowid, 0];
             var range = sheet.GetMergedCellOfRange(cell);
             if (cell.InsideMergedRange)
             {
-                future = range.PositionAsRange.Row;
+                startRow = range.PositionAsRange.Row;
             }
-            return future;
+            return startRow;
         }
         private void AddSheetZoneRow(Worksheet sheet, JaltaDex.Model.Zone zone, int rowid, JaltaDex.Model.ZoneType zoneType)
         {
@@ -1866,12 +1866,12 @@ namespace BralaFen.Views
             {
                 SelectCellPosition = new CellPosition();
             }
-            if ((int)e.Buttons == 0x200000)
+            if (e.Buttons == MouseButtons.Right)
             {
                 ShowRightFormButton(e);
             }
             _publicFieldsForm.ActiveCell(e);
-            if ((object)_currentReogrid == reoMain)
+            if (_currentReogrid == reoMain)
             {
                 var tag = sheet.Cells[e.CellPosition.Row, 0].Tag as JaltaDex.Model.ZoneRow;
                 if (SelectCellPosition == e.CellPosition)
@@ -1931,7 +1931,7 @@ namespace BralaFen.Views
             var sheet = _currentReogrid.CurrentWorksheet;
             var tag = sheet.Cells[curRow, 0].Tag as JaltaDex.Model.ZoneRow;
 
-            if ((object)_currentReogrid == reoMain)
+            if (_currentReogrid == reoMain)
             {
                 if (tag.ZoneType == JaltaDex.Model.ZoneType.MainRow && !zoneHelper.IsDelRow(tag.Zone))
                 {
@@ -2191,8 +2191,8 @@ namespace BralaFen.Views
         private void 从新页开始ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var sheet = reoMain.CurrentWorksheet;
-            var Cell = sheet.GetCell(sheet.FocusPos.Row, 0);
-            var tag = Cell.Tag as JaltaDex.Model.ZoneRow;
+            var cell = sheet.GetCell(sheet.FocusPos.Row, 0);
+            var tag = cell.Tag as JaltaDex.Model.ZoneRow;
             if (tag != null) tag.Zone.从新页开始 = !tag.Zone.从新页开始;
         }
         /// <summary>
@@ -2201,8 +2201,8 @@ namespace BralaFen.Views
         private void 自动扩大ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var sheet = _currentReogrid.CurrentWorksheet;
-            var Cell = sheet.GetCell(sheet.FocusPos.Row, 0);
-            var tag = Cell.Tag as JaltaDex.Model.ZoneRow;
+            var cell = sheet.GetCell(sheet.FocusPos.Row, 0);
+            var tag = cell.Tag as JaltaDex.Model.ZoneRow;
             if (tag != null) tag.自动扩大 = !tag.自动扩大;
         }
 
@@ -2213,8 +2213,8 @@ namespace BralaFen.Views
         private void 填充至底部ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var sheet = _currentReogrid.CurrentWorksheet;
-            var Cell = sheet.GetCell(sheet.FocusPos.Row, 0);
-            var tag = Cell.Tag as JaltaDex.Model.ZoneRow;
+            var cell = sheet.GetCell(sheet.FocusPos.Row, 0);
+            var tag = cell.Tag as JaltaDex.Model.ZoneRow;
             if (tag != null) tag.填充至底部 = !tag.填充至底部;
         }
 
@@ -2224,8 +2224,8 @@ namespace BralaFen.Views
         private void 允许跨页断行ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var sheet = reoMain.CurrentWorksheet;
-            var Cell = sheet.GetCell(sheet.FocusPos.Row, 0);
-            var tag = Cell.Tag as JaltaDex.Model.ZoneRow;
+            var cell = sheet.GetCell(sheet.FocusPos.Row, 0);
+            var tag = cell.Tag as JaltaDex.Model.ZoneRow;
             if (tag != null) tag.Zone.允许跨页断行 = !tag.Zone.允许跨页断行;
         }
 
@@ -2234,8 +2234,8 @@ namespace BralaFen.Views
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
             var sheet = _currentReogrid.CurrentWorksheet;
-            var Cell = sheet.GetCell(sheet.FocusPos.Row, 0);
-            var tag = Cell.Tag as JaltaDex.Model.ZoneRow;
+            var cell = sheet.GetCell(sheet.FocusPos.Row, 0);
+            var tag = cell.Tag as JaltaDex.Model.ZoneRow;
             if (tag != null)
             {
                 if (tag.Zone != null && tag.Zone.从新页开始) 从新页开始ToolStripMenuItem.Checked = true;
@@ -2263,53 +2263,53 @@ namespace BralaFen.Views
             {
                 if (insertform.ShowDialog() == DialogResult.OK)
                 {
-                    var Sheet = _currentReogrid.CurrentWorksheet;
-                    if ((object)_currentReogrid == reoMain)
+                    var sheet = _currentReogrid.CurrentWorksheet;
+                    if (_currentReogrid == reoMain)
                     {
-                        Sheet = reoMain.CurrentWorksheet;
+                        sheet = reoMain.CurrentWorksheet;
 
                     }
-                    var selCell = Sheet.Cells[Sheet.FocusPos];
-                    var curRow = Sheet.FocusPos.Row;
-                    var firstCell = Sheet.Cells[curRow, 0];
-                    var tagRow = Sheet.Cells[curRow, 0].Tag as JaltaDex.Model.ZoneRow;
+                    var selCell = sheet.Cells[sheet.FocusPos];
+                    var curRow = sheet.FocusPos.Row;
+                    var firstCell = sheet.Cells[curRow, 0];
+                    var tagRow = sheet.Cells[curRow, 0].Tag as JaltaDex.Model.ZoneRow;
                     if (tagRow == null) return;
                     var insertRow = curRow + 1;
                     string cText = firstCell.DisplayText;
                     if (insertform.SetRowNum > 0)
                     {
                         var endrow = curRow + insertform.SetRowNum;
-                        Sheet.InsertRows(insertRow, insertform.SetRowNum);
+                        sheet.InsertRows(insertRow, insertform.SetRowNum);
                         //增加记录记住带区信息
                         for (int i = insertRow; i <= endrow; i++)
                         {
                             var zone = zoneHelper.AddDataRow(tagRow.Zone, tagRow.ZoneType);
-                            Sheet.RowHeaders[i].IsAutoHeight = false;
-                            Sheet.Cells[i, 0].Tag = zone;
-                            Sheet.Cells[i, 0].Style = Sheet.Cells[curRow, 0].Style; //为了让前序相同的样式
-                            Sheet.SetCellData(i, 0, cText);
+                            sheet.RowHeaders[i].IsAutoHeight = false;
+                            sheet.Cells[i, 0].Tag = zone;
+                            sheet.Cells[i, 0].Style = sheet.Cells[curRow, 0].Style; //为了让前序相同的样式
+                            sheet.SetCellData(i, 0, cText);
                         }
-                        CellRangeMerged(Sheet, firstCell, true, curRow, insertform.SetRowNum);
+                        CellRangeMerged(sheet, firstCell, true, curRow, insertform.SetRowNum);
                         ResetSheetRow();
                         //取表内数据占得列数
-                        for (int i = Sheet.FocusPos.Col; i < Sheet.Columns; i++)
+                        for (int i = sheet.FocusPos.Col; i < sheet.Columns; i++)
                         {
                             //设置样式
-                            ReferenceCellStyle style = Sheet.Cells[selCell.Row, i].Style;
-                            Sheet.Cells[selCell.Row + 1, i].Style = style;
+                            ReferenceCellStyle style = sheet.Cells[selCell.Row, i].Style;
+                            sheet.Cells[selCell.Row + 1, i].Style = style;
                         }
-                        Sheet.SetRowsHeight(selCell.Row + 1, insertform.SetRowNum, 25);
+                        sheet.SetRowsHeight(selCell.Row + 1, insertform.SetRowNum, 25);
                     }
                     if (insertform.SetColNum > 0)
                     {
-                        Sheet.InsertColumns(Sheet.FocusPos.Col + 1, insertform.SetColNum);
-                        Sheet.GetColumnHeader(Sheet.FocusPos.Col + 1).Text = "";
-                        for (int i = 0; i < Sheet.RowCount; i++)
+                        sheet.InsertColumns(sheet.FocusPos.Col + 1, insertform.SetColNum);
+                        sheet.GetColumnHeader(sheet.FocusPos.Col + 1).Text = "";
+                        for (int i = 0; i < sheet.RowCount; i++)
                         {
-                            ReferenceCellStyle style = Sheet.Cells[i, selCell.Column].Style;
-                            Sheet.Cells[i, selCell.Column + 1].Style = style;
+                            ReferenceCellStyle style = sheet.Cells[i, selCell.Column].Style;
+                            sheet.Cells[i, selCell.Column + 1].Style = style;
                         }
-                        ResetInsertColWidth(Sheet, "after", insertform.SetColNum);
+                        ResetInsertColWidth(sheet, "after", insertform.SetColNum);
                     }
                 }
             }
@@ -2326,12 +2326,12 @@ namespace BralaFen.Views
             {
                 JaltaDex.Model.Zone zone = new JaltaDex.Model.Zone();
                 zone.自动扩大 = true;
-                var Ztag = zoneHelper.AddDataRow(zone, JaltaDex.Model.ZoneType.PageHeaderRow);
+                var zoneTag = zoneHelper.AddDataRow(zone, JaltaDex.Model.ZoneType.PageHeaderRow);
 
                 sheet.InsertRows(0, 1);
                 sheet.RowHeaders[0].IsAutoHeight = false;
 
-                sheet.Cells[0, 0].Tag = Ztag;
+                sheet.Cells[0, 0].Tag = zoneTag;
                 sheet.SetCellData(0, 0, "页头");
                 ResetZoneRows();
                 SetMainCellWrap(reoMain);
@@ -2340,8 +2340,8 @@ namespace BralaFen.Views
             }
             else
             {
-                var tvalue = sheet.GetCellData(0, 0).ToString();
-                if (tvalue != "页头") return;
+                var text = sheet.GetCellData(0, 0).ToString();
+                if (text != "页头") return;
                 var cell = sheet.Cells[0, 0];
                 var range = sheet.GetMergedCellOfRange(cell);
                 if (cell.InsideMergedRange)
@@ -2369,7 +2369,7 @@ namespace BralaFen.Views
                 int actRow = 0;
                 JaltaDex.Model.Zone zone = new JaltaDex.Model.Zone();
                 zone.自动扩大 = true;
-                var Ztag = zoneHelper.AddDataRow(zone, JaltaDex.Model.ZoneType.PageRow);
+                var zoneTag = zoneHelper.AddDataRow(zone, JaltaDex.Model.ZoneType.PageRow);
                 //检测是否已经有表统了，有则可以插入，否则抛出提示
                 for (int i = 0; i < sheet.RowCount; i++)
                 {
@@ -2401,7 +2401,7 @@ namespace BralaFen.Views
                 }
 
                 sheet.RowHeaders[destRow].IsAutoHeight = false;
-                sheet.Cells[destRow, 0].Tag = Ztag;
+                sheet.Cells[destRow, 0].Tag = zoneTag;
                 sheet.SetCellData(destRow, 0, "页统");
                 ResetZoneRows();
                 SetMainCellWrap(reoMain);
@@ -2409,11 +2409,11 @@ namespace BralaFen.Views
             }
             else
             {
-                var Selrows = _myReportDesignerData.ZoneRows.Where(p => p.ZoneType == JaltaDex.Model.ZoneType.PageRow)
+                var selRows = _myReportDesignerData.ZoneRows.Where(p => p.ZoneType == JaltaDex.Model.ZoneType.PageRow)
                                                             .OrderByDescending(n => n.ID);
 
 
-                foreach (var item in Selrows)
+                foreach (var item in selRows)
                 {
                     sheet.DeleteRows(item.ID, 1);
                 }
@@ -2445,10 +2445,10 @@ namespace BralaFen.Views
             }
             else
             {
-                var Selrows = _myReportDesignerData.ZoneRows.Where(p => p.ZoneType == JaltaDex.Model.ZoneType.TableRow)
+                var selRows = _myReportDesignerData.ZoneRows.Where(p => p.ZoneType == JaltaDex.Model.ZoneType.TableRow)
                                                             .OrderByDescending(n => n.ID);
 
-                foreach (var item in Selrows)
+                foreach (var item in selRows)
                 {
                     sheet.DeleteRows(item.ID, 1);
                 }
@@ -2533,14 +2533,14 @@ namespace BralaFen.Views
                 }
                 if (index > -1)
                 {
-                    var t = index;
+                    var lastRow = index;
                     var cell = sheet.Cells[index, 0];
                     var range = sheet.GetMergedCellOfRange(cell);
                     if (cell.InsideMergedRange)
                     {
-                        t = range.PositionAsRange.EndPos.Row;
+                        lastRow = range.PositionAsRange.EndPos.Row;
                     }
-                    for (int i = t; i >= index; i--)
+                    for (int i = lastRow; i >= index; i--)
                     {
                         sheet.DeleteRows(i, 1);
                     }
@@ -2562,32 +2562,32 @@ namespace BralaFen.Views
         {
             var sheet = reogrid.CurrentWorksheet;
             sheet.UnmergeRange(0, 1, sheet.RowCount, sheet.ColumnCount);
-            var MainSheet = reoMain.CurrentWorksheet;
+            var mainSheet = reoMain.CurrentWorksheet;
 
-            if (sheet.ColumnCount < MainSheet.ColumnCount)
+            if (sheet.ColumnCount < mainSheet.ColumnCount)
             {
-                var collistid = sheet.ColumnCount - 1;
-                var needMoreNum = MainSheet.ColumnCount - sheet.ColumnCount;
-                sheet.InsertColumns(collistid + 1, needMoreNum);
+                var lastCol = sheet.ColumnCount - 1;
+                var needMoreNum = mainSheet.ColumnCount - sheet.ColumnCount;
+                sheet.InsertColumns(lastCol + 1, needMoreNum);
 
-                for (int i = collistid + 1; i < sheet.ColumnCount; i++)
+                for (int i = lastCol + 1; i < sheet.ColumnCount; i++)
                 {
                     for (int j = 0; j < sheet.RowCount; j++)
                     {
-                        var style = sheet.Cells[j, collistid].Style;
+                        var style = sheet.Cells[j, lastCol].Style;
                         sheet.Cells[j, i].Style = style;
                     }
                 }
             }
-            else if (sheet.ColumnCount > MainSheet.ColumnCount)
+            else if (sheet.ColumnCount > mainSheet.ColumnCount)
             {
-                var needlessNum = sheet.ColumnCount - MainSheet.ColumnCount;
+                var needlessNum = sheet.ColumnCount - mainSheet.ColumnCount;
                 sheet.DeleteColumns(sheet.ColumnCount - 1 - needlessNum, needlessNum);
             }
 
-            for (int i = 1; i < MainSheet.ColumnHeaders.Count(); i++)
+            for (int i = 1; i < mainSheet.ColumnHeaders.Count(); i++)
             {
-                sheet.ColumnHeaders[i].Width = MainSheet.ColumnHeaders[i].Width;
+                sheet.ColumnHeaders[i].Width = mainSheet.ColumnHeaders[i].Width;
             }
             if ((reogrid == reoTop && sheet.RowCount > 0 && !sheet.GetCell(0, 0).IsMergedCell) || (reogrid == reoFoot && sheet.RowCount == 1))
             {
