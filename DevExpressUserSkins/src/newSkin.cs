@@ -9,16 +9,14 @@ namespace DevExpress.UserSkins
 			get
 			{
 				// A new array each read, so caller edits never persist.
-				string[] Skin = new string[2] { "My DevExpress DL", "my devexpress dl."};
-				return Skin;
+				return new string[2] { "My DevExpress DL", "my devexpress dl."};
 			}
 		}
 		public string[] SkinInfo2
 		{
 			get
 			{
-				string[] Skin = new string[2] { "My DevExpress PW", "my devexpress pw."};
-				return Skin;
+				return new string[2] { "My DevExpress PW", "my devexpress pw."};
 			}
 		}			
 	}

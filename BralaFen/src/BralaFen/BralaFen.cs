@@ -94,48 +94,47 @@ namespace BralaFen
 			ReportDesignerData MyReportDesignerData = ReportFileReadHelper.LoadMyReportFile(Filename, parameterClass);
 			new ReportDataHelper().SetDataRange(MyReportDesignerData);
 
-			Action<IWorkbook, string> writeZoneRow = null;
 			// Called once per workbook; Top and Foot row lists are rebuilt with one ZoneRow per
 			// worksheet row, ID equal to the row index.
-			writeZoneRow = (IWorkbook workBooks, string type1) =>
+			Action<IWorkbook, string> writeZoneRow = (IWorkbook workBooks, string area) =>
 			{
 				var ws = workBooks.Worksheets[0];
-				if (type1 == "Top")
+				if (area == "Top")
 					MyReportDesignerData.TopRows.Clear();
-				if (type1 == "Foot")
+				if (area == "Foot")
 					MyReportDesignerData.FootRows.Clear();
 				for (int r = 0; r < ws.RowCount; r++)
 				{
 					for (int c = 0; c < ws.ColumnCount; c++)
 					{
-						var c1 = ws.Cells[r, c];
-						if (c1.DisplayText != null)
+						var cell = ws.Cells[r, c];
+						if (cell.DisplayText != null)
 						{
 							//旧模式直接转换
-							if (c1.DisplayText.Contains("[工程信息表.合同编号]"))
-								ws.SetCellData(r, c, c1.DisplayText.Replace("[工程信息表.合同编号]", "[合同编号]"));
+							if (cell.DisplayText.Contains("[工程信息表.合同编号]"))
+								ws.SetCellData(r, c, cell.DisplayText.Replace("[工程信息表.合同编号]", "[合同编号]"));
 							// Runs inside the column loop before column 0 is read below, so a "表眉"
 							// label is classified as a page header.
-							if (type1 == "Top" && c1.DisplayText.Contains("表眉"))
-								ws.SetCellData(r, c, c1.DisplayText.Replace("表眉", "页眉"));
+							if (area == "Top" && cell.DisplayText.Contains("表眉"))
+								ws.SetCellData(r, c, cell.DisplayText.Replace("表眉", "页眉"));
 						}
 					}
-					if (type1 == "Top")
+					if (area == "Top")
 					{
 						//区域类型
 						ZoneType RowType = ZoneType.HeadRow;
 						ZoneRow newRow = new ZoneRow();
 						newRow.ID = r;
-						string T1 = (ws.GetCellData(r, 0) ?? "").ToString();
-						if (T1 == "标题")
+						string label = (ws.GetCellData(r, 0) ?? "").ToString();
+						if (label == "标题")
 							RowType = ZoneType.HeadRow;
-						else if (T1 == "页眉")
+						else if (label == "页眉")
 							RowType = ZoneType.PageBrowsRow;
 						newRow.ZoneType = RowType;
 						ws.Cells[r, 0].Tag = newRow;
 						MyReportDesignerData.TopRows.Add(newRow);
 					}
-					if (type1 == "Foot")
+					if (area == "Foot")
 					{
 						ZoneRow newRow = new ZoneRow();
 						newRow.ID = r;
@@ -226,10 +225,10 @@ namespace BralaFen
 			new ReportDataHelper().SetPrintReportWidth(MyReportDesignerData);
 			// Reverse of the mapping above: "a.cxrp" becomes "a.frx", which is also the return
 			// value.
-			string Filename1 = Filename.Replace(".cxrp", ".frx");
-			DataWriteHelper DataWriteHelper = new DataWriteHelper(MyReportDesignerData, Filename1);
-			DataWriteHelper.SaveDocument(Filename1);
-			return Filename1;
+			string frxFilename = Filename.Replace(".cxrp", ".frx");
+			DataWriteHelper DataWriteHelper = new DataWriteHelper(MyReportDesignerData, frxFilename);
+			DataWriteHelper.SaveDocument(frxFilename);
+			return frxFilename;
 		}
 	}
 }

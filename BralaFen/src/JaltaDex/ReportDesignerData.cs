@@ -120,12 +120,7 @@ namespace JaltaDex
             // Derived from Landscape only and has no setter; change Landscape to change it.
             get
             {
-                string direction = string.Empty;
-                if (this.Landscape)
-                    direction = "横向";
-                else
-                    direction = "纵向";
-                return direction;
+                return this.Landscape ? "横向" : "纵向";
             }
         }
 
@@ -143,12 +138,7 @@ namespace JaltaDex
             // RawPaperSize holds.
             get
             {
-                string PaperName = string.Empty;
-                if (IsA3)
-                    PaperName = "A3";
-                else
-                    PaperName = "A4";
-                return PaperName;
+                return IsA3 ? "A3" : "A4";
             }
         }
 

@@ -33,18 +33,18 @@ namespace BralaFen.Business
             ReportDesignerData MyReportDesignerData = null;
             //解压
             string zipPath = Path.Combine(tempPath, "DesignerData.zip");
-            string path1 = Path.Combine(tempPath, "DesignerData.json");
+            string jsonPath = Path.Combine(tempPath, "DesignerData.json");
             // The designer data may come BZip2-compressed; it is expanded to the json path before
             // reading.
             if (File.Exists(zipPath))
             {
-                ZipHelper.DecompressBZip2(zipPath, path1);
+                ZipHelper.DecompressBZip2(zipPath, jsonPath);
             }
-            if (File.Exists(path1))
+            if (File.Exists(jsonPath))
             {
                 // If neither file exists, the data stays null and loading the workbooks below
                 // throws.
-                MyReportDesignerData = JsonConvert.DeserializeObject<ReportDesignerData>(File.ReadAllText(path1));
+                MyReportDesignerData = JsonConvert.DeserializeObject<ReportDesignerData>(File.ReadAllText(jsonPath));
             }
 
             //3.加载rfg
@@ -105,16 +105,16 @@ namespace BralaFen.Business
 
             ReportDesignerData MyReportDesignerData = null;
             string zipPath = Path.Combine(tempPath, "DesignerData.zip");
-            string path1 = Path.Combine(tempPath, "DesignerData.json");
+            string jsonPath = Path.Combine(tempPath, "DesignerData.json");
             //解压
             if (File.Exists(zipPath))
             {
-                ZipHelper.DecompressBZip2(zipPath, path1);
+                ZipHelper.DecompressBZip2(zipPath, jsonPath);
             }
 
-            if (File.Exists(path1))
+            if (File.Exists(jsonPath))
             {
-                MyReportDesignerData = JsonConvert.DeserializeObject<ReportDesignerData>(File.ReadAllText(path1));
+                MyReportDesignerData = JsonConvert.DeserializeObject<ReportDesignerData>(File.ReadAllText(jsonPath));
             }
 
             return MyReportDesignerData;

@@ -118,34 +118,31 @@ namespace BralaFen.Business
             Zone parentZone = zone.GetParentZone();
             if (parentZone != null)
             {
-                Zone myParentZone = parentZone;
-                int index = myParentZone.ChildRow.FindIndex(p => p.ID == zone.ID);
-                NewZone.SetParentZone(myParentZone);//设定新节点父节点
+                int index = parentZone.ChildRow.FindIndex(p => p.ID == zone.ID);
+                NewZone.SetParentZone(parentZone);//设定新节点父节点
                 // Each level of depth adds five spaces of indent, which GetRowName puts in front
                 // of the row title.
-                NewZone.StartSpace = myParentZone.StartSpace + "     ";
+                NewZone.StartSpace = parentZone.StartSpace + "     ";
 
                 // Inserting at the found index keeps the new parent where the zone used to be; the
                 // old zone is then removed by reference, not by index.
-                myParentZone.ChildRow.Insert(index, NewZone);
+                parentZone.ChildRow.Insert(index, NewZone);
 
-                Zone newChild = zone;
-                newChild.SetParentZone(NewZone);
-                newChild.StartSpace = NewZone.StartSpace + "     ";
+                zone.SetParentZone(NewZone);
+                zone.StartSpace = NewZone.StartSpace + "     ";
 
-                NewZone.ChildRow.Add(newChild);
-                myParentZone.ChildRow.Remove(zone);
+                NewZone.ChildRow.Add(zone);
+                parentZone.ChildRow.Remove(zone);
             }
             else
             {
                 // A top-level zone gets no parent and keeps the indent it already has.
                 int index = myReportDesignerData.Zones.FindIndex(p => p.ID == zone.ID);
                 myReportDesignerData.Zones.Insert(index, NewZone);
-                Zone newChild = zone;
-                newChild.SetParentZone(NewZone);
-                newChild.StartSpace = NewZone.StartSpace + "     ";
+                zone.SetParentZone(NewZone);
+                zone.StartSpace = NewZone.StartSpace + "     ";
 
-                NewZone.ChildRow.Add(newChild);
+                NewZone.ChildRow.Add(zone);
                 myReportDesignerData.Zones.Remove(zone);
             }
         }
@@ -174,11 +171,9 @@ namespace BralaFen.Business
         {
             // Returns null when the zone is at top level, where the new zone is appended to the
             // root list without changing its indent.
-            Zone parentzone = null;
-            Zone parentZone = zone.GetParentZone();
-            if (parentZone != null)
+            Zone parentzone = zone.GetParentZone();
+            if (parentzone != null)
             {
-                parentzone = parentZone;
                 NewZone.SetParentZone(parentzone);//设定新节点父节点
                 NewZone.StartSpace = parentzone.StartSpace + "     ";
                 parentzone.ChildRow.Add(NewZone);
@@ -469,9 +464,9 @@ namespace BralaFen.Business
         /// <param name="arrray"></param>
         private void DelZoneRelation(Zone zone, bool ismy, ArrayList arrray)
         {
-            ArrayList realids = new ArrayList();
+            ArrayList relationIds = new ArrayList();
             if (zone.RelationID != Guid.Empty)
-                realids.Add(zone.RelationID);
+                relationIds.Add(zone.RelationID);
 
             Action<List<Zone>> act = null;
             act = (List<Zone> list) =>
@@ -479,13 +474,13 @@ namespace BralaFen.Business
                 foreach (Zone child in list)
                 {
                     if (child.RelationID != Guid.Empty)
-                        realids.Add(child.RelationID);
+                        relationIds.Add(child.RelationID);
                     act(child.ChildRow);
                 }
             };
             act(zone.ChildRow);
 
-            foreach (Guid id in realids)
+            foreach (Guid id in relationIds)
             {
                 Relation relation = myReportDesignerData.Relations.FirstOrDefault(p => p.ID == id);
                 if (relation != null)

@@ -139,10 +139,10 @@ namespace BralaFen.Details
                 return;
             listView.Columns.Add(_zone.ViewDataSource.Name, 170);
             var itemValue = string.Empty;
-            foreach (var dt in _zone.ViewDataSource.ViewColumns)
+            foreach (var column in _zone.ViewDataSource.ViewColumns)
             {
                 // SetCellData relies on this "Caption [$Name]" shape.
-                itemValue = string.Format("{0} [${1}]", dt.Caption, dt.Name);
+                itemValue = string.Format("{0} [${1}]", column.Caption, column.Name);
                 var item = new ListViewItem(itemValue);
                 listView.Items.Add(item);
             }

@@ -56,7 +56,6 @@ namespace BralaFen.Forms
 
         private bool IsValid()
         {
-            bool flag = true;
             // Checks run in order and only the first failing one is reported.
             if (string.IsNullOrEmpty(jName.Text))
             {
@@ -92,7 +91,7 @@ namespace BralaFen.Forms
                 return false;
             }
 
-            return flag;
+            return true;
         }
 
         private bool NameExists()
@@ -106,18 +105,18 @@ namespace BralaFen.Forms
                 {
                     // Names are compared after trimming, so " Total_1" clashes with "Total_1".
                     // Case still matters.
-                    jAggregate jParameter = jReportDesignerData.Aggregates.FirstOrDefault(x => x.Name.Trim() == jName.Text.Trim());
+                    jAggregate existing = jReportDesignerData.Aggregates.FirstOrDefault(x => x.Name.Trim() == jName.Text.Trim());
 
-                    if (jParameter != null)
+                    if (existing != null)
                         flag = true;
                 }
                 else if (CurrentAction == "edit")
                 {
                     // The aggregate being edited is skipped by id, so keeping its own name is not
                     // a duplicate.
-                    jAggregate jParameter = jReportDesignerData.Aggregates.FirstOrDefault(x => x.id != this.Aggregate.id && x.Name.Trim() == jName.Text.Trim());
+                    jAggregate existing = jReportDesignerData.Aggregates.FirstOrDefault(x => x.id != this.Aggregate.id && x.Name.Trim() == jName.Text.Trim());
 
-                    if (jParameter != null)
+                    if (existing != null)
                         flag = true;
                 }
             }
@@ -159,9 +158,9 @@ namespace BralaFen.Forms
             if (jReportDesignerData != null)
             {
                 long n = 0;
-                foreach (jAggregate jParameter in jReportDesignerData.Aggregates)
+                foreach (jAggregate aggregate in jReportDesignerData.Aggregates)
                 {
-                    string str = jParameter.GetDigitPartOfName();
+                    string str = aggregate.GetDigitPartOfName();
                     long m;
                     // A digit part that fails to parse leaves m at 0, so that name cannot raise
                     // the maximum. With Total_3 and Total_7 present this gives Total_8, and with
@@ -212,16 +211,16 @@ namespace BralaFen.Forms
                 jEvaluateCondition.Text = Aggregate.EvaluateCondition;
 
                 //遍历设置段上打印
-                int index1 = -1;
+                int printOnIndex = -1;
                 if (!string.IsNullOrEmpty(Aggregate.PrintOn) && jPrintOnItems.Count > 0)
                 {
                     PrintOnItem jPrintOnItem = jPrintOnItems.FirstOrDefault(x => x.Value == Aggregate.PrintOn);
                     if (jPrintOnItem != null)
-                        index1 = jPrintOnItems.IndexOf(jPrintOnItem);
+                        printOnIndex = jPrintOnItems.IndexOf(jPrintOnItem);
                 }
 
-                if (index1 >= 0)
-                    jPrintOn.SelectedIndex = index1;
+                if (printOnIndex >= 0)
+                    jPrintOn.SelectedIndex = printOnIndex;
             }
         }
 
@@ -255,15 +254,15 @@ namespace BralaFen.Forms
 
             // The page and report footers are always appended after the zone footers, so this list
             // is never empty.
-            PrintOnItem printZone = new PrintOnItem();
-            printZone.Display = "页统";
-            printZone.Value = string.Format("{0}", "ColumnFooter1");
-            jPrintOnItems.Add(printZone);
+            PrintOnItem pageTotal = new PrintOnItem();
+            pageTotal.Display = "页统";
+            pageTotal.Value = string.Format("{0}", "ColumnFooter1");
+            jPrintOnItems.Add(pageTotal);
 
-            PrintOnItem printZone1 = new PrintOnItem();
-            printZone1.Display = "表统";
-            printZone1.Value = string.Format("{0}", "ReportSummary1");
-            jPrintOnItems.Add(printZone1);
+            PrintOnItem reportTotal = new PrintOnItem();
+            reportTotal.Display = "表统";
+            reportTotal.Value = string.Format("{0}", "ReportSummary1");
+            jPrintOnItems.Add(reportTotal);
 
             jPrintOn.Items.AddRange(jPrintOnItems.ToArray());
             jPrintOn.DisplayMember = "Display";

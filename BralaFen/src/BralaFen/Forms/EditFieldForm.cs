@@ -102,15 +102,15 @@ namespace BralaFen.Forms
             {
                 if (cell.InsideMergedRange)
                 {
-                    var cell1 = e.Worksheet.GetMergedCellOfRange(cell);
+                    var mergedCell = e.Worksheet.GetMergedCellOfRange(cell);
                     
                     // A merged range shows its text in its top-left cell, so the expression is
                     // read from there.
-                    this.txtExp.Text = e.Worksheet.Cells[cell1.PositionAsRange.StartPos.Row, cell1.PositionAsRange.StartPos.Col].DisplayText;
+                    this.txtExp.Text = e.Worksheet.Cells[mergedCell.PositionAsRange.StartPos.Row, mergedCell.PositionAsRange.StartPos.Col].DisplayText;
                     // Moves the target to the start of the merged range so that later
                     // EditActiveCell calls write to the top-left cell.
-                    cellPosition.Row= cell1.PositionAsRange.StartPos.Row;
-                    cellPosition.Col = cell1.PositionAsRange.StartPos.Col;
+                    cellPosition.Row= mergedCell.PositionAsRange.StartPos.Row;
+                    cellPosition.Col = mergedCell.PositionAsRange.StartPos.Col;
                 }
                 else
                 {
@@ -182,11 +182,11 @@ namespace BralaFen.Forms
                 tvFields.Nodes.Add(parentNode);
 
                 //数据源中字段
-                var DataSource = myReportDesignerData.DataSources.FirstOrDefault(p => p.Name == zone.SourceName);
-                if (DataSource != null)
+                var dataSource = myReportDesignerData.DataSources.FirstOrDefault(p => p.Name == zone.SourceName);
+                if (dataSource != null)
                 {
 
-                    foreach (var column in DataSource.ViewColumns)
+                    foreach (var column in dataSource.ViewColumns)
                     {
                         // Case-insensitive match on caption or name. An empty filter matches every
                         // column, because Contains("") is true.
@@ -245,8 +245,7 @@ namespace BralaFen.Forms
                 return list;
             };
 
-            var v_list = func(myReportDesignerData.ViewDataSources);
-            return v_list;
+            return func(myReportDesignerData.ViewDataSources);
 
         }
 
@@ -319,9 +318,9 @@ namespace BralaFen.Forms
             {
                 // Reads the hidden column bound to SystemVariables. System variables are inserted
                 // as-is; other names are wrapped, e.g. SUM becomes "[SUM()]".
-                bool IsSystemVariables = bool.Parse(this.dgvFuncItem.Rows[e.RowIndex].Cells["是否系统变量"].Value.ToString());
+                bool isSystemVariable = bool.Parse(this.dgvFuncItem.Rows[e.RowIndex].Cells["是否系统变量"].Value.ToString());
                 string funName = this.dgvFuncItem.Rows[e.RowIndex].Cells[0].Value.ToString();
-                if (!IsSystemVariables)///非系统变量添加（）
+                if (!isSystemVariable)///非系统变量添加（）
                     funName = string.Format("[{0}()]", funName);
                 // Appended with no separator, so the user supplies any operator.
                 this.txtExp.Text += funName;

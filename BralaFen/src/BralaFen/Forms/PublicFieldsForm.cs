@@ -32,9 +32,9 @@ namespace BralaFen.Forms
             Cell cell = e.Worksheet.GetCell(e.CellPosition);
             if (cell != null && cell.InsideMergedRange)
             {
-                var cell1 = e.Worksheet.GetMergedCellOfRange(cell);
-                cellPosition.Row = cell1.PositionAsRange.StartPos.Row;
-                cellPosition.Col = cell1.PositionAsRange.StartPos.Col;
+                var mergedCell = e.Worksheet.GetMergedCellOfRange(cell);
+                cellPosition.Row = mergedCell.PositionAsRange.StartPos.Row;
+                cellPosition.Col = mergedCell.PositionAsRange.StartPos.Col;
             }
         }
 

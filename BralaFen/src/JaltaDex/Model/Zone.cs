@@ -55,9 +55,7 @@ namespace JaltaDex.Model
         {
             get
             {
-                long lngTemp = 0;
-                lngTemp = BitConverter.ToInt64(ID.ToByteArray(), 0);
-                return lngTemp;
+                return BitConverter.ToInt64(ID.ToByteArray(), 0);
             }
         }
 

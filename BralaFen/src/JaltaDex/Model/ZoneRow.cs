@@ -39,9 +39,7 @@ namespace JaltaDex.Model
         {
             get
             {
-                long lngTemp = 0;
-                lngTemp = ID;
-                return lngTemp;
+                return ID;
             }
         }
 
