@@ -15,7 +15,7 @@ namespace BralaFen.Business
         private static string _rationVersion { get; set; }
         private static string _path { get; set; }
 
-        private static List<DataFilter> _DataFilters { get; set; }
+        private static List<DataFilter> _dataFilters { get; set; }
 
         public static List<DataFilter> GetDataFilters(string rationVersion, string path)
         {
@@ -28,7 +28,7 @@ namespace BralaFen.Business
                 LoadConfigData();
                 _loaded = true;
             }
-            return _DataFilters;
+            return _dataFilters;
         }
 
         private static void LoadConfigData()
@@ -37,7 +37,7 @@ namespace BralaFen.Business
             {
                 // Reset first so a missing file or failed load returns an empty list, or a partial
                 // one if parsing stops midway.
-                _DataFilters = new List<DataFilter>();
+                _dataFilters = new List<DataFilter>();
                 var filepath = Path.Combine(QDPath.GetBaseDirectory(_path), "数据源过滤条件.xml");
                 if (File.Exists(filepath))
                 {
@@ -50,7 +50,7 @@ namespace BralaFen.Business
                             continue;
                         DataFilter dataFilter = new DataFilter();
                         dataFilter.Name = element.Attribute("Name")?.Value ?? "";
-                        _DataFilters.Add(dataFilter);
+                        _dataFilters.Add(dataFilter);
                         var subelements = element.Elements("Filter");
                         foreach (XElement subelement in subelements)
                         {

@@ -41,13 +41,13 @@ namespace BralaFen.Business
         private int _pageHeaderBandNumber;
         private int _columnHeaderNumber;
         private int _textObjectNumber;
-        private int _ChildNumber;
+        private int _childNumber;
         private int _dataNumber;
         private int _columnFooterNumber;
-        private int _reportSummaryBand;
+        private int _reportSummaryBandNumber;
         private int _dataHeaderBandNumber;
         private int _dataFooterBandNumber;
-        private bool _IsRichText;
+        private bool _isRichText;
         private XDocument _xDoc;
         private ReportDesignerData _myReportDesignerData;
         private List<PaperItem> paperlist;
@@ -86,13 +86,13 @@ namespace BralaFen.Business
 
         private void InitNumber()
         {
-            _ChildNumber = 0;
+            _childNumber = 0;
             _pageHeaderBandNumber = 0;
             _columnHeaderNumber = 0;
             _textObjectNumber = 0;
             _dataNumber = 0;
             _columnFooterNumber = 0;
-            _reportSummaryBand = 0;
+            _reportSummaryBandNumber = 0;
             _dataHeaderBandNumber = 0;
         }
 
@@ -117,9 +117,9 @@ namespace BralaFen.Business
             // Totals from the stored aggregates are added after the page is built, because their
             // Evaluator reads band names that Dataht only holds once the data bands are written.
             AddDicTotal();
-            // The script is written only when the loop met no rich text cell; _IsRichText is set
+            // The script is written only when the loop met no rich text cell; _isRichText is set
             // during AddReportPage, so this check must come after it.
-            if (!_IsRichText)
+            if (!_isRichText)
             {
                 AddScript(root);
             }
@@ -487,12 +487,12 @@ namespace BralaFen.Business
                     // nested bands appear in sheet order whatever order ChildRow holds.
                     foreach (var zone in zoneRow.Zone.ChildRow.OrderBy(p => _myReportDesignerData.ZoneRows.Find(x => x.Zone.ID == p.ID)?.ID))
                     {
-                        ZoneRow zoneRow2 = _myReportDesignerData.ZoneRows.Find(p => p.Zone?.ID == zone.ID && p.ZoneType == ZoneType.MainRow);
+                        ZoneRow childRow = _myReportDesignerData.ZoneRows.Find(p => p.Zone?.ID == zone.ID && p.ZoneType == ZoneType.MainRow);
 
-                        if (zoneRow2 != null)
+                        if (childRow != null)
                         {
-                            rowNumber = zoneRow2.ID;
-                            AddDataBand(zoneRow2, vDataBand, currentWorksheet, ref rowNumber);
+                            rowNumber = childRow.ID;
+                            AddDataBand(childRow, vDataBand, currentWorksheet, ref rowNumber);
                         }
                     }                    
                 }
@@ -611,7 +611,7 @@ namespace BralaFen.Business
             ushort totalHeight = 0;
 
             XElement vReportSummaryBand = AddChildElement(reportPage, "ReportSummaryBand");
-            _reportSummaryBand++;
+            _reportSummaryBandNumber++;
             AddAttribute(vReportSummaryBand, "Name", "ReportSummary1");
             AddAttribute(vReportSummaryBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vReportSummaryBand, "CanGrow", true);
@@ -768,8 +768,8 @@ namespace BralaFen.Business
             Func<XElement,XElement> funcChildBand = xParentBand =>
             {
                 XElement vChildBand = AddChildElement(xParentBand, "ChildBand");
-                _ChildNumber++;
-                AddAttribute(vChildBand, "Name", "Child" + _ChildNumber);
+                _childNumber++;
+                AddAttribute(vChildBand, "Name", "Child" + _childNumber);
                 AddAttribute(vChildBand, "Width", _myReportDesignerData.ReportWidth);
                 AddAttribute(vChildBand, "Height", height);
                 AddAttribute(vChildBand, "CanGrow", true);
@@ -795,8 +795,8 @@ namespace BralaFen.Business
             {
                 //加了页脚或则表统是不会执行这一块代码的
                 XElement vReportSummaryBand = AddChildElement(reportPage, "ReportSummaryBand");
-                _reportSummaryBand++;
-                AddAttribute(vReportSummaryBand, "Name", "ReportSummaryBand" + _reportSummaryBand);
+                _reportSummaryBandNumber++;
+                AddAttribute(vReportSummaryBand, "Name", "ReportSummaryBand" + _reportSummaryBandNumber);
                 AddAttribute(vReportSummaryBand, "Width", _myReportDesignerData.ReportWidth);
                 AddAttribute(vReportSummaryBand, "Top", SumZoneHeight);
                 AddAttribute(vReportSummaryBand, "Height", 0);
@@ -962,7 +962,7 @@ namespace BralaFen.Business
                 //存在富文本对象
                 if (displayText.Contains("[富文本]"))
                 {
-                    _IsRichText = true;
+                    _isRichText = true;
 
                     XElement vRichObject = AddChildElement(vBand, "RichObject");
                     AddAttribute(vRichObject, "Name", "Rich" + _textObjectNumber);
@@ -1520,8 +1520,8 @@ namespace BralaFen.Business
         private XElement LoadChildBand(XElement reportPage, Worksheet topSheet, int i, bool borderLineIsAll = false, bool isNotAddTxt = false)
         {
             XElement vChildBand = AddChildElement(reportPage, "ChildBand");
-            _ChildNumber++;
-            AddAttribute(vChildBand, "Name", "Child" + _ChildNumber);
+            _childNumber++;
+            AddAttribute(vChildBand, "Name", "Child" + _childNumber);
             AddAttribute(vChildBand, "Top", SumZoneHeight);
             AddAttribute(vChildBand, "Width", _myReportDesignerData.ReportWidth);
             AddAttribute(vChildBand, "Height", (int)topSheet.GetRowHeight(i));

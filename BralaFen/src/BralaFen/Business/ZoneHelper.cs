@@ -461,8 +461,8 @@ namespace BralaFen.Business
         /// </summary>
         /// <param name="zone"></param>
         /// <param name="ismy"></param>
-        /// <param name="arrray"></param>
-        private void DelZoneRelation(Zone zone, bool ismy, ArrayList arrray)
+        /// <param name="zoneIds"></param>
+        private void DelZoneRelation(Zone zone, bool ismy, ArrayList zoneIds)
         {
             ArrayList relationIds = new ArrayList();
             if (zone.RelationID != Guid.Empty)

@@ -1165,10 +1165,10 @@ namespace BralaFen.Views
 
                 for (int row = position.EndRow; row >= position.Row; row--)
                 {
-                    var cell1 = sheet.GetCell(row, 0);
-                    if (cell1.InsideMergedRange)
+                    var labelCell = sheet.GetCell(row, 0);
+                    if (labelCell.InsideMergedRange)
                     {
-                        var range = sheet.GetMergedCellOfRange(cell1);
+                        var range = sheet.GetMergedCellOfRange(labelCell);
                         if (range.PositionAsRange.Rows > 1)
                             sheet.DeleteRows(row, 1);
                     }
@@ -1912,7 +1912,7 @@ namespace BralaFen.Views
             else
             {
                 SelectRowZone = new JaltaDex.Model.Zone();
-                _EditFieldForm.ActiveCell((JaltaDex.Model.ZoneRow)null, e, true);
+                _EditFieldForm.ActiveCell(null, e, true);
                 _dataSourceRightForm.ActiveCell(null, e, true);
                 _sourceOptionForm.ActionSourceOption(null);
             }
