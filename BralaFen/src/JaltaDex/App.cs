@@ -22,7 +22,7 @@ namespace JaltaDex
         public static string ReportDataPath { get; set; }
 
         /// <summary>
-        /// 版本信息，如果为空则使用公共版本信息RationVersion.xml に、如果不为空则按版本信息进行检索
+        /// 版本信息，如果为空则使用公共版本信息RationVersion.xml，如果不为空则按版本信息进行检索
         /// 版本信息以工程目录(BaseZyPath)为依据
         /// </summary>
         public static string RationVersion { get; set; }

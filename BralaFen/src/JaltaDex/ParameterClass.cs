@@ -33,7 +33,7 @@ namespace JaltaDex
         public Dictionary<string,string> PublicParameterDic { get; set; }//公共参数
 
         /// <summary>
-        /// 版本信息，如果为空则使用公共版本信息RationVersion.xml に、如果不为空则按版本信息进行检索
+        /// 版本信息，如果为空则使用公共版本信息RationVersion.xml，如果不为空则按版本信息进行检索
         /// </summary>
         public string RationVersion { get; set; }
     }
