@@ -757,7 +757,6 @@ namespace BralaFen.Views
             var lengths = new ArrayList();
             //取标题最宽列
             string text = string.Empty;
-            var count = reoMain.CurrentWorksheet.Cells.Count();
             int i = 0;
             while (i < reoMain.CurrentWorksheet.Rows)
             {
@@ -2023,11 +2022,9 @@ namespace BralaFen.Views
             _EditFieldForm.ClearExp();
         }
 
-        private void SetMainCellWrap(ReoGridControl _reogrid = null)
+        private void SetMainCellWrap(ReoGridControl grid = null)
         {
-            var reogrid = _reogrid;
-            if (_reogrid == null)
-                reogrid = _currentReogrid;
+            var reogrid = grid ?? _currentReogrid;
             var sheet = reogrid.CurrentWorksheet;
             var range = new RangePosition(0, 1, sheet.Rows, sheet.Columns - 1);
             sheet.Ranges[range].Style.TextWrap = TextWrapMode.WordBreak;
