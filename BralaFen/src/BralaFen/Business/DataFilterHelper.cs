@@ -85,9 +85,9 @@ namespace BralaFen.Business
             // With no version requested, every entry is shown.
             if (string.IsNullOrEmpty(_rationVersion))
                 return isShow;
-            var ratio = xElement.Attribute("RationVersion")?.Value ?? "";
-            if (!string.IsNullOrEmpty(ratio))
-                if (ratio != _rationVersion)
+            var version = xElement.Attribute("RationVersion")?.Value ?? "";
+            if (!string.IsNullOrEmpty(version))
+                if (version != _rationVersion)
                     isShow = false;
             return isShow;
         }

@@ -82,9 +82,7 @@ namespace BralaFen.Business
                 }
             }
 
-            Dictionary<string,DataTable> dtHT = GetDataTable(reportDesignerData.ParameterClass.ReportDataPath, sqlht);
-
-            return dtHT;
+            return GetDataTable(reportDesignerData.ParameterClass.ReportDataPath, sqlht);
         }
 
         /// <summary>
@@ -300,7 +298,7 @@ namespace BralaFen.Business
                             // Any size other than "A4" counts as A3.
                             if (report.PaperModel != tmp)
                             {
-                                report.IsA3 = (tmp == "A4") ? false : true;
+                                report.IsA3 = tmp != "A4";
                                 // Width is looked up from report.PaperModel and report.Direction
                                 // as they stand now; this method does not assign tmp to either.
                                 SetReportWidth(report);
@@ -311,7 +309,7 @@ namespace BralaFen.Business
                             if (report.Direction != tmp)
                             {
                                 // Only "横向" counts as landscape; every other value is portrait.
-                                report.Landscape = (tmp == "横向") ? true : false;
+                                report.Landscape = tmp == "横向";
                                 SetReportWidth(report);
                             }
                             break;
@@ -377,11 +375,11 @@ namespace BralaFen.Business
         private void ResetSheetColWidth(unvell.ReoGrid.Worksheet sheet, ReportDesignerData report)
         {
             // Header 0 is excluded from the total, and only columns 1 through Count-2 are scaled.
-            ushort rowWidth = sheet.ColumnHeaders[0].Width;
+            ushort labelWidth = sheet.ColumnHeaders[0].Width;
             double maxWidth = report.ReportWidth;
             // totalWidth still includes the last column, so the shares sum to less than 1 and the
             // last column takes the rest.
-            int totalWidth = sheet.ColumnHeaders.Sum(p => p.Width) - rowWidth;
+            int totalWidth = sheet.ColumnHeaders.Sum(p => p.Width) - labelWidth;
 
             double sum = 0;
             for (int i = 1; i < sheet.ColumnHeaders.Count() - 1; i++)
